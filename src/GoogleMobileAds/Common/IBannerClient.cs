@@ -1,0 +1,34 @@
+using System;
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common
+{
+    public interface IBannerClient
+    {
+        event EventHandler<EventArgs> OnAdLoaded;
+
+        event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+
+        event EventHandler<EventArgs> OnAdOpening;
+
+        event EventHandler<EventArgs> OnAdClosed;
+
+        event EventHandler<EventArgs> OnAdLeavingApplication;
+
+        /// <summary>
+        /// Two overloads: place the banner at a preset AdPosition, or at explicit x and y
+        /// coordinates.
+        /// </summary>
+        void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position);
+
+        void CreateBannerView(string adUnitId, AdSize adSize, int x, int y);
+
+        void LoadAd(AdRequest request);
+
+        void ShowBannerView();
+
+        void HideBannerView();
+
+        void DestroyBannerView();
+    }
+}

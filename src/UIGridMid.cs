@@ -1,0 +1,140 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+[ExecuteInEditMode]
+public class UIGridMid : MonoBehaviour
+{
+	public enum Arrangement
+	{
+		Horizontal,
+		Vertical,
+	}
+
+	public Arrangement arrangement = Arrangement.Horizontal;
+
+	
+	public float cellWidth = 200f;
+
+	public float cellHeight = 200f;
+
+	public bool hideInactive = true;
+
+	public bool repositionNow = false;
+
+	public int maxPerLine = 0;
+
+	
+	public bool sorted = false;
+
+	private bool mStarted = false;
+
+	
+	public void Reposition()
+	{
+		// Before Start, the call only flags a reposition. Start performs it once mStarted is set.
+		if (!mStarted)
+		{
+			repositionNow = true;
+		}
+		else
+		{
+			Transform myTrans = transform;
+
+			float x;
+			float y;
+
+			
+			if (arrangement == Arrangement.Horizontal)
+			{
+				// The start value centres the line. With 4 children, x runs -1.5, -0.5, 0.5, 1.5
+				// times cellWidth.
+				x = -(myTrans.GetChildCount() - 1f) / 2f;
+				y = 0;
+			}
+			
+			else
+			{
+				x = 0;
+				// In vertical mode the centring value y becomes the X offset, and the index x runs
+				// from 0, stepping down by cellHeight.
+				y = -(myTrans.GetChildCount() - 1f) / 2f;
+				
+			}
+		
+			Debug.Log("x:" + x + " " + (cellWidth * x));
+
+			
+			if (sorted)
+			{
+				List<Transform> list = new List<Transform>();
+
+				for (int i = 0; i < myTrans.childCount; ++i)
+				{
+					Transform t = myTrans.GetChild(i);
+
+					list.Add(t);
+				}
+				// Name order is string order, so "Item10" sorts before "Item2".
+				list.Sort(SortByName);
+
+				for (int i = 0, listCount = list.Count; i < listCount; ++i)
+				{
+					Transform t = list[i];
+					// Each child keeps its own depth.
+					float z = t.localPosition.z;
+					
+					
+					t.localPosition = (arrangement == Arrangement.Horizontal) ?
+						new Vector3(cellWidth * x, -cellHeight * y, z):
+                		new Vector3(cellWidth * y, -cellHeight * x, z);
+					
+	
+					x += 1;
+					
+				}
+			}
+			else
+			{
+				for (int i = 0; i < myTrans.childCount; ++i)
+				{
+					Transform t = myTrans.GetChild(i);
+						float z = t.localPosition.z;
+						
+						
+						t.localPosition = (arrangement == Arrangement.Horizontal) ?
+							new Vector3(cellWidth * x, -cellHeight * y, z):
+	                		new Vector3(cellWidth * y, -cellHeight * x, z);
+						
+						
+		
+						x += 1;
+				}
+			}
+
+			
+			
+		}
+	}
+
+
+
+	public static int SortByName (Transform a, Transform b) { return string.Compare(a.name, b.name); }
+
+	
+	void Start ()
+	{
+		mStarted = true;
+		Reposition();
+		
+	}
+
+	
+	void Update ()
+	{
+		if (repositionNow)
+		{
+			repositionNow = false;
+			Reposition();
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+public class UIScaleToFill : MonoBehaviour {
+	public Transform anchor;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		float w=0;
+		float h=0;
+		if(anchor!=null)
+		{
+			w=anchor.localScale.x;
+			h=anchor.localScale.y;
+		}
+		float ws=transform.localScale.x/transform.localScale.y;
+		Vector3 kk=transform.localScale;
+		// Cover fit that keeps the aspect ratio. Own 2x1 in anchor 10x10 gives ratios 5 and 10, so
+		// the result is 20x10. Without an anchor, both axes become 0.
+		if(w/transform.localScale.x>h/transform.localScale.y)
+		{
+			kk.x=w;
+			kk.y=w/ws;
+		}
+		else
+		{
+			kk.x=h*ws;
+			kk.y=h;
+		}
+		transform.localScale = kk;
+	}
+}
