@@ -1,5 +1,5 @@
 using UnityEngine;
-using SFSM_Sniper_Zombie;
+using static SFSM_Sniper_Zombie;
 
 /// <summary>
 /// enemyType and isEndlessSniper are settable, so callers can change them after setup.

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EndlessSniperUIManager : MonoBehaviour
+{
+	public IZombieEnvironment endlessSniperController;
+}

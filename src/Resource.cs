@@ -1,0 +1,5 @@
+public struct Resource
+{
+	public int cash;
+	public int gold;
+}

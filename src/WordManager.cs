@@ -1,0 +1,4 @@
+public class WordManager
+{
+	public string GetWord(string key) { return key; }
+}
