@@ -2,5 +2,5 @@ using UnityEngine;
 
 public class EndlessSniperUIManager : MonoBehaviour
 {
-	public IZombieEnvironment endlessSniperController;
+	public EndlessSniperController endlessSniperController;
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class SnipUIManager : MonoBehaviour
 {
 	public StoryController storyController;
-	public IZombieEnvironment playerPropsManager;
+	public PlayerPropsManager playerPropsManager;
 	public void setStoryType(SFSM_Sniper_Zombie.StoryType storyType, SFSM_Sniper_Zombie.StoryEnemyType storyEnemyType) { }
 	public void ShowHeadShot(int gold) { }
 	public void OnUpdateKillStreak(int num) { }

@@ -38,7 +38,7 @@ namespace UnityEngine
 			if (index < 0 || index >= Host.sceneNames.Count) { Debug.LogError("Level " + index + " couldn't be loaded because it is not in the scene list"); return; }
 			Host.pendingLevel = index;
 		}
-		public static void LoadLevel(string name) { LoadLevel(Host.sceneNames.IndexOf(name)); }
+		public static void LoadLevel(string name) { LoadLevel(Host.sceneNames.FindIndex(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase))); }
 		public static void OpenURL(string url) { Host.OpenedURLs.Add(url); }
 		public static void Quit() { Host.QuitCount++; }
 	}
