@@ -23,14 +23,15 @@ public class TimeFreezeFXController : MonoBehaviour
 	public float minAlpha = 0.5f;
 
 	/// <summary>
-	/// The setter discards values and the getter always returns 0, so the ramps below never change
-	/// anything visible.
+	/// The effect's strength, ramped up and down by the states below.
 	/// </summary>
+	private float mAlpha;
 	private float alpha {
 		set{
+			mAlpha = value;
 		}
 		get{
-			return 0f;
+			return mAlpha;
 		}
 	}
 

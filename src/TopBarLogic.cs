@@ -34,7 +34,7 @@ public class TopBarLogic : MonoBehaviour
 		void Update ()
 		{
 				// Escape goes back only after the tutorials, with goBack set, and when canGoBack
-				// allows it; canGoBack always returns false, so back never runs from here.
+				// allows it (not on the top bar of a top scene).
 				if (Input.GetKeyUp (KeyCode.Escape)) {
 						if (canGoBack ()) {
 								if (GameSetting.GetInstance ().isTutorialsOver) {
@@ -52,7 +52,7 @@ public class TopBarLogic : MonoBehaviour
 		public bool canGoBack ()
 		
 		{
-				return false;
+				return !isTop;
 		}
 
 		public void updateUserInfo ()

@@ -45,6 +45,8 @@ public class TutorialsUIController : MonoBehaviour
 		public GameObject triggerObject;
 		
 		public GameObject eventObject;
+		
+		public TutorialsMaskController mask;
 
 		private List<UIInfo> infoList = new List<UIInfo> ();
 		
@@ -54,8 +56,7 @@ public class TutorialsUIController : MonoBehaviour
 	
 		private void changeLayerRecursively (GameObject g, int layer)
 		{
-				// Each visited object is recorded before its layer changes; UIInfo does not store
-				// the original layer yet.
+				// Each visited object is recorded with its original layer before the layer changes.
 				infoList.Add (new UIInfo (g));
 				
 				g.layer = layer;
@@ -72,6 +73,8 @@ public class TutorialsUIController : MonoBehaviour
 
 				public UIInfo (GameObject g)
 				{
+						this.g = g;
+						originalLayer = g.layer;
 				}
 		}
 		
@@ -124,13 +127,16 @@ public class TutorialsUIController : MonoBehaviour
 		public void ShowMMAndWord (string word)
 		{
 				
-				if (mmModeObject.activeSelf) {
+				if (!mmModeObject.activeSelf) {
+						mmModeObject.SetActive (true);
 				}
+				mmModeObject.GetComponentInChildren<UILabel> ().text = word;
 				
 		}
 		
 		public void ShowMaskDisappear ()
 		{
+				mask.disappear ();
 		}
 
 		public IEnumerator delayShow ()

@@ -1,0 +1,109 @@
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Z4-Z9: the sniper game's top bar, tutorials, sounds, time-freeze effect, clip names and AI triggers.</summary>
+public class SniperUITests
+{
+	static object Private(object o, string name)
+	{
+		const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+		FieldInfo f = o.GetType().GetField(name, flags);
+		return f != null ? f.GetValue(o) : o.GetType().GetProperty(name, flags).GetValue(o);
+	}
+
+	// ---- Z7: the time-freeze effect ----
+
+	[Fact]
+	public void TimeFreezeRampsWhileTheZombiesAreSlowedAndRestsAfter()
+	{
+		Host.Reset();
+		EndlessSniperController env = Scene.Add<EndlessSniperController>("EndlessSniperController");
+		GameObject ui = Scene.Obj("UI");
+		ui.AddComponent<EndlessSniperUIManager>().endlessSniperController = env;
+		TimeFreezeFXController fx = ui.AddComponent<TimeFreezeFXController>();
+		string states = "";
+		System.Action<int> run = n => { for (int i = 0; i < n; i++) { Host.Frame(0.1f); states += Private(fx, "state").ToString()[0]; } };
+		run(2);
+		env.zombieMotionSpeed = 0.5f;
+		run(10);
+		env.zombieMotionSpeed = 1f;
+		run(8);
+		Assert.Equal("SSIIIIDDDIIIIDDDDSSS", states);
+	}
+
+	// ---- Z8: weapon and camera clip names ----
+
+	static string Names(ObjectAnimName n)
+	{
+		return string.Join("|", new[] { n.GetEmpty(), n.GetRifleSprinting(), n.GetPistolSprinting(), n.GetFire(), n.GetReLoad(), n.GetReady(),
+			n.GetMeleeSwingLeft(), n.GetMeleeSwingRight(), n.GetSONE(), n.GetSTWO(), n.GetNeutral(), n.GetReloadSingle(), n.GetSwitch(),
+			n.GetReloadMPFive(), n.GetLand(), n.GetReloadPistol(), n.GetReloadAKFourSev(), n.GetBoom(), n.GetDie() });
+	}
+
+	[Fact]
+	public void EachWeaponAndTheCameraNameTheirClipsAndNothingForAClipTheyHaveNot()
+	{
+		Assert.Equal("|[000218]RifleSprinting||[000235]Fire|[000251]Reload|[000261]Ready|||||||||||||", Names(new AKAnimName()));
+		Assert.Equal("[000225]Take 001|[000218]RifleSprinting|[000217]PistolSprinting|[000239]Fire|[000269]Reload|[000255]Ready|"
+			+ "[000278]MeleeSwingLeft|[000281]MeleeSwingRight|[000283]s1|[000284]s2|||||||||", Names(new ElecSawAnimName()));
+		Assert.Equal("|[000218]RifleSprinting|[000219]__RifleSprinting|[000250]Fire|[000265]Reload|[000276]Ready|||||[000275]Neutral||||||||",
+			Names(new SniperAnimName()));
+		Assert.Equal("||||||[000210]CameraMeleeSwingLeft|[000211]CameraMeleeSwingRight||||[000215]CameraReloadSingle|[000216]CameraSwitch|"
+			+ "[000213]CameraReloadMP5|[000209]CameraLand|[000214]CameraReloadPistol|[000212]CameraReloadAK47|[000220]cameraBoomAnimation|[000222]dieAnime2",
+			Names(new CameraAnimName()));
+		Assert.Equal("|[000218]RifleSprinting|[000217]PistolSprinting||||||||||||||||", Names(new UnArmedAnimName()));
+	}
+
+	[Fact]
+	public void EveryWeaponFiresReloadsAndSprintsUnderItsOwnClipNames()
+	{
+		ObjectAnimName[] weapons = typeof(ObjectAnimName).Assembly.GetTypes()
+			.Where(t => t.IsSubclassOf(typeof(ObjectAnimName)) && t != typeof(CameraAnimName) && t != typeof(UnArmedAnimName))
+			.Select(t => (ObjectAnimName)System.Activator.CreateInstance(t)).ToArray();
+		Assert.Equal(16, weapons.Length);
+		Assert.Equal(16, weapons.Select(w => w.GetFire()).Distinct().Count());
+		Assert.All(weapons, w =>
+		{
+			Assert.Equal("[000218]RifleSprinting", w.GetRifleSprinting());
+			Assert.EndsWith("]Fire", w.GetFire());
+			Assert.EndsWith("]Reload", w.GetReLoad());
+			Assert.Equal("", w.GetDie() + w.GetBoom() + w.GetSwitch());
+		});
+		Assert.Equal(new ShotGunAnimName().GetNeutral(), new SniperAnimName().GetNeutral());
+	}
+
+	// ---- Z9: AI triggers ----
+
+	[Fact]
+	public void TheTimerTriggerFiresOnlyAfterItsDurationAndTheSkeletonAlways()
+	{
+		Host.Reset();
+		GameObject ai = Scene.Obj("AI");
+		AIBehaviors fsm = ai.AddComponent<AIBehaviors>();
+		TimerTrigger timer = ai.AddComponent<TimerTrigger>();
+		timer.duration = 2;
+		TriggerSkeleton skeleton = ai.AddComponent<TriggerSkeleton>();
+		Host.Frame();
+		Assert.False(fsm.Fired(timer));
+		Assert.True(fsm.Fired(skeleton));
+		Host.Run(1.9f);
+		Assert.False(fsm.Fired(timer));
+		Host.Run(0.2f);
+		Assert.True(fsm.Fired(timer));
+		Assert.True(fsm.Fired(skeleton));
+	}
+
+	[Fact]
+	public void TheTimerSpreadGoesBothWaysWithinPlusOrMinus()
+	{
+		Host.Reset();
+		AIBehaviors fsm = Scene.Add<AIBehaviors>("AI");
+		TimerTrigger[] timers = Enumerable.Range(0, 40).Select(i => fsm.gameObject.AddComponent<TimerTrigger>()).ToArray();
+		foreach (TimerTrigger t in timers) { t.plusOrMinusDuration = 0.5f; fsm.Fired(t); }
+		Assert.DoesNotContain(timers, t => t.DidTimeExpire(0.49f) || !t.DidTimeExpire(1.5f));
+		int early = timers.Count(t => t.DidTimeExpire(1f));
+		Assert.InRange(early, 1, 39);
+	}
+}
