@@ -106,4 +106,82 @@ public class SniperUITests
 		int early = timers.Count(t => t.DidTimeExpire(1f));
 		Assert.InRange(early, 1, 39);
 	}
+
+	// ---- Z5: tutorials ----
+
+	/// <summary>
+	/// A tutorial scene: a top bar whose UI moves to the Tutorials layer, the word panel, the mask, the
+	/// UI controller, the tutorials controller and its inactive step objects, the first one active.
+	/// </summary>
+	static TutorialsUIController Tutorials(params TutorialsBase[] steps)
+	{
+		GameObject bar = Scene.Obj("TopBar", Scene.Obj("UI Root").transform);
+		Scene.Obj("Fire", bar.transform);
+		GameObject mm = Scene.Obj("MM");
+		Scene.Add<UILabel>("Word", mm.transform);
+		mm.SetActive(false);
+		TutorialsMaskController mask = Scene.Add<TutorialsMaskController>("Mask");
+		mask.gameObject.AddComponent<MeshRenderer>();
+		TutorialsUIController ui = Scene.Add<TutorialsUIController>("TutorialsUI");
+		ui.uiPaths = new[] { "UI Root/TopBar" };
+		ui.triggerPath = "UI Root/TopBar/Fire";
+		ui.mmModeObject = mm;
+		ui.mask = mask;
+		PlayerTutorialsController player = Scene.Add<PlayerTutorialsController>("PlayerTutorials");
+		player.tutorialsStates = new GameObject[steps.Length];
+		player.lastState = steps.Length - 1;
+		for (int i = 0; i < steps.Length; i++)
+		{
+			steps[i].controller = ui;
+			steps[i].playerTutorialsController = player;
+			player.tutorialsStates[i] = steps[i].gameObject;
+			steps[i].gameObject.SetActive(i == 0);
+		}
+		Host.Frame();
+		return ui;
+	}
+
+	static T Step<T>(int state, System.Action<T> set = null) where T : TutorialsBase
+	{
+		T step = Scene.Add<T>("State" + state);
+		TutorialsStateUniversallyController u = step as TutorialsStateUniversallyController;
+		if (u != null) u.state = state;
+		if (set != null) set(step);
+		return step;
+	}
+
+	static string Word(TutorialsUIController ui) { return ui.mmModeObject.GetComponentInChildren<UILabel>().text; }
+
+	[Fact]
+	public void ATutorialStepShowsItsWordEndsOnTheMaskAndTheNextComesAfterItsDelay()
+	{
+		Host.Reset();
+		TutorialsUIController ui = Tutorials(
+			Step<TutorialsStateUniversallyController>(0, s => { s.isMaskEvent = true; s.shouldLoadNextState = true; s.loadNextStateDelay = 1; }),
+			Step<TutorialsStateUniversallyController>(1));
+		PlayerTutorialsController player = GameObject.Find("PlayerTutorials").GetComponent<PlayerTutorialsController>();
+		GameSetting setting = GameSetting.GetInstance();
+		Assert.True(ui.mmModeObject.activeSelf);
+		Assert.Equal(setting.wordManager.GetWord("m1"), Word(ui));
+		Assert.Equal(LayerMask.NameToLayer("Tutorials"), GameObject.Find("UI Root/TopBar/Fire").layer);
+		Renderer mask = ui.mask.GetComponent<Renderer>();
+		Assert.Equal(0.5f, mask.material.GetFloat("_Alpha"));
+
+		ui.OnTriggerClick();
+		Assert.Equal(-1, player.stateOver);
+		ui.OnMaskRelease();
+		Assert.Equal(0, player.stateOver);
+		Host.Frame();
+		Assert.Equal(0f, mask.material.GetFloat("_Alpha"));
+		Host.Run(0.5f);
+		Assert.Null(GameObject.Find("State0"));
+		Assert.Null(GameObject.Find("State1"));
+		Host.Run(0.8f);
+		Assert.NotNull(GameObject.Find("State1"));
+		Assert.Equal(setting.wordManager.GetWord("m2"), Word(ui));
+		Assert.False(setting.isTutorialsOver);
+		ui.OnTriggerClick();
+		Assert.Equal(1, player.stateOver);
+		Assert.True(setting.isTutorialsOver);
+	}
 }
