@@ -1,3 +1,6 @@
+/// <summary>
+/// An amount of the two currencies, as one purchase gives it.
+/// </summary>
 public struct Resource
 {
 	public int cash;

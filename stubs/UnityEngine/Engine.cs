@@ -39,9 +39,13 @@ namespace UnityEngine
 			Host.pendingLevel = index;
 		}
 		public static void LoadLevel(string name) { LoadLevel(Host.sceneNames.FindIndex(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase))); }
+		/// <summary>As LoadLevel: the scene loads at the end of this frame.</summary>
+		public static AsyncOperation LoadLevelAsync(string name) { LoadLevel(name); return new AsyncOperation(); }
 		public static void OpenURL(string url) { Host.OpenedURLs.Add(url); }
 		public static void Quit() { Host.QuitCount++; }
 	}
+
+	public class AsyncOperation : YieldInstruction { }
 
 	public static class PlayerPrefs
 	{
