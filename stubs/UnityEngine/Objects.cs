@@ -53,6 +53,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Host.Clone(original, position, rotation); }
 
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
+		public static T[] FindObjectsOfType<T>() where T : Object { return Host.Live().Where(go => go.activeInHierarchy).SelectMany(go => go.GetComponents<T>()).ToArray(); }
 		public static Object FindObjectOfType(Type t)
 		{
 			foreach (GameObject go in Host.Live())
