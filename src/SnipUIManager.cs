@@ -91,14 +91,6 @@ public class SnipUIManager : MonoBehaviour
 		newZombieTypePanel.SetActive (true);
 	}
 
-	/// <summary>
-	/// The close button of the new zombie types panel.
-	/// </summary>
-	void OnNewZombieTypeClose ()
-	{
-		newZombieTypePanel.SetActive (false);
-	}
-
 	public void PlayButton1Sound ()
 	{
 		audio.PlayOneShot (btn1);
