@@ -6,15 +6,14 @@ using System;
 public class HintsAndPurchaseHandler : MonoBehaviour
 {
 	/// <summary>
-	/// Forwards the action to the method of the same name on this object, but only when an object
-	/// named "Hints" exists in the scene.
+	/// Forwards the action to the method of the same name on the "Hints" object, when it exists.
 	/// </summary>
 	public void doAction (string action)
 	{
 		Debug.Log("Button Action=" + action);
 		if ((GameObject.Find("Hints")) != null)
 		{
-			gameObject.SendMessage(action);
+			GameObject.Find("Hints").SendMessage(action);
 		}
 	}
 
