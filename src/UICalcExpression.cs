@@ -83,14 +83,14 @@ public class UICalcExpression : MonoBehaviour {
 	public void CalcValues()
 	{
 
-		if(positionXExpression!=null){
+		if(positionExpressionStack!=null){
 
 			var tx =CalcExpression.Calc(positionExpressionStack, delegate(string arg) {
 				return GetValue(arg);
 			});
 			Vector3 pos =new Vector3(0,0,0);
 			pos.x=tx;
-			Vector3 newPos =new Vector3(0,0,0);
+			Vector3 newPos =pos;
 			newPos.y=transform.position.y;
 			newPos.z=transform.position.z;
 			

@@ -28,6 +28,10 @@ public class UICloudManager : MonoBehaviour {
 	
 	void generateCloud()
 	{
+		GameObject cloud = Instantiate(originalCloud) as GameObject;
+		cloud.transform.parent = transform;
+		cloud.transform.localPosition = originalCloud.transform.localPosition;
+		cloud.transform.localScale = originalCloud.transform.localScale;
 	}
 	
 	// Update is called once per frame

@@ -31,5 +31,6 @@ public class UIScaleToFit : MonoBehaviour {
 			kk.x=w;
 			kk.y=w/ws;
 		}
+		transform.localScale = kk;
 	}
 }

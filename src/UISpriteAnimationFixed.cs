@@ -55,6 +55,11 @@ public class UISpriteAnimationFixed : MonoBehaviour
 	}
 	
 	void RebuildSpriteList(){
+		mSpriteNames.Clear();
+		UISprite sprite = GetComponent<UISprite>();
+		if (sprite != null && sprite.atlas != null)
+			foreach (UIAtlas.Sprite s in sprite.atlas.spriteList) if (s.name.StartsWith(mPrefix)) mSpriteNames.Add(s.name);
+		mSpriteNames.Sort(namePrefixComparer);
 	}
 
 	public bool isPlaying { get { return mActive; } }
@@ -94,6 +99,7 @@ public class UISpriteAnimationFixed : MonoBehaviour
 						mDelta=0;
 						lastAnimationTime = Time.time;
 					}else mIndex++;
+					if (mIndex < mSpriteNames.Count) GetComponent<UISprite>().spriteName = mSpriteNames[mIndex];
 				}
 			}
 		}

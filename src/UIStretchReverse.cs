@@ -41,6 +41,7 @@ public class UIStretchReverse : MonoBehaviour
 
 		if (style != Style.None)
 		{
+			if (uiCamera != null) mRect = uiCamera.pixelRect;
 			float width = mRect.width;
 			float height = mRect.height;
 

@@ -1,7 +1,7 @@
 // The host driver of the Unity stand-in: it does Unity's part for tests, the example and checks.
 // It keeps the scene's objects, runs frames (Awake, Start, Update, Invoke, coroutines, LateUpdate,
-// OnGUI, delayed Destroy), loads scenes from the registered scene list and builders, and delivers
-// FingerGestures events as the plug-in's recognizers send them.
+// OnRenderImage, OnGUI, delayed Destroy), loads scenes from the registered scene list and builders,
+// and delivers FingerGestures events as the plug-in's recognizers send them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -107,6 +107,7 @@ public static class Host
 			foreach (Coroutine co in coroutines.ToList()) Resume(co);
 			coroutines.RemoveAll(c => c.done);
 			foreach (MonoBehaviour b in Running(true)) if (b.enabled && b.gameObject.activeInHierarchy) Call(b, "LateUpdate");
+			foreach (MonoBehaviour b in Running(true)) if (b.enabled && b.gameObject.activeInHierarchy && b.GetComponent<Camera>()?.enabled == true) RenderImage(b);
 			foreach (MonoBehaviour b in Running(true)) if (b.enabled && b.gameObject.activeInHierarchy) Call(b, "OnGUI");
 
 			foreach (var d in doomed.ToList()) if (d.Value <= Time.time) { doomed.Remove(d); DestroyNow(d.Key); }
@@ -244,6 +245,13 @@ public static class Host
 		if (r is IEnumerator) ((MonoBehaviour)b).StartCoroutine((IEnumerator)r);
 	}
 
+	/// <summary>After a camera renders, a script on it gets OnRenderImage(source, destination); null destination is the screen.</summary>
+	static void RenderImage(MonoBehaviour b)
+	{
+		MethodInfo m = b.GetType().GetMethod("OnRenderImage", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+		if (m != null) m.Invoke(b, new object[] { new RenderTexture(), null });
+	}
+
 	internal static void Step(Coroutine co)
 	{
 		while (co.stack.Count > 0)
@@ -348,7 +356,7 @@ public static class Host
 		}
 		if (!src.activeSelf) go.SetActive(false);
 		Transform t = go.transform;
-		t.localPosition = src.transform.localPosition; t.localRotation = src.transform.localRotation; t.localScale = src.transform.localScale;
+		t.localPosition = parent == null ? src.transform.position : src.transform.localPosition; t.localRotation = parent == null ? src.transform.rotation : src.transform.localRotation; t.localScale = src.transform.localScale;
 		if (parent != null) { t.SetParentRaw(parent); }
 		foreach (Transform child in src.transform.children) CloneTree(child.gameObject, t, map);
 		return go;
