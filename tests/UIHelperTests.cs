@@ -300,4 +300,19 @@ public class UIHelperTests
 		Assert.InRange(high, 0.8f, 0.8f + 1 / 30f);
 		Assert.InRange(low, 0.3f - 1 / 30f, 0.3f);
 	}
+
+	[Fact]
+	public void TestMissionResetsTheGameSettingsOnce()
+	{
+		Host.Reset();
+		GameSetting.GetInstance().playerConfiguration.completeMissionsCount = 7;
+		GameSetting.GetInstance().isTutorialsOver = true;
+		TestMission mission = Add<TestMission>();
+		mission.test = true;
+		Host.Frame();
+		Assert.False(mission.test);
+		Assert.Equal(0, GameSetting.GetInstance().playerConfiguration.completeMissionsCount);
+		Assert.False(GameSetting.GetInstance().isTutorialsOver);
+		Assert.Equal(0, PlayerPrefs.GetInt("completeMissionsCount", -1));
+	}
 }
