@@ -293,7 +293,7 @@ public class Pleyer_Menu : MonoBehaviour {
 					GList.TitaniumLoad.SetActive(true);
 					GList.TitaniumMenu.SetActive(false);
 					PlayerPrefs.SetInt("OpenedLevel", 16);
-					PlayerPrefs.SetInt("BreackLeves", 1);
+					PlayerPrefs.SetInt("BreackLevels", 1);
 					Invoke ("LoadLevel",1f);
 					break;
 				default:
@@ -677,7 +677,7 @@ public class Pleyer_Menu : MonoBehaviour {
 	/// scene named here.
 	/// </summary>
 	void Start () {
-		// This key is "BL", while the level jump above writes "BreackLeves", so the two keys
+		// This key is "BL", while the level jump above writes "BreackLevels", so the two keys
 		// differ.
 		int BreackLeves = PlayerPrefs.GetInt ("BL");
 		switch (Application.loadedLevelName ){

@@ -116,42 +116,43 @@ public static class Host
 	}
 
 	// ---- FingerGestures: events built as the plug-in's recognizers build them, sent to listener ----
+	// (cam: the camera of the recognizer's screen raycaster, such as a GUI camera; Camera.main when null)
 
-	/// <summary>The screen point of a world position, through Camera.main.</summary>
-	public static Vector2 ScreenPoint(GameObject target)
+	/// <summary>The screen point of a world position, through cam.</summary>
+	public static Vector2 ScreenPoint(GameObject target, Camera cam = null)
 	{
-		return Camera.main.WorldToScreenPoint(target.transform.position);
+		return (cam != null ? cam : Camera.main).WorldToScreenPoint(target.transform.position);
 	}
-	/// <summary>The object under a screen point: the nearest collider hit by Camera.main's ray.</summary>
-	public static GameObject Pick(Vector2 position)
+	/// <summary>The object under a screen point: the nearest collider hit by cam's ray.</summary>
+	public static GameObject Pick(Vector2 position, Camera cam = null)
 	{
 		RaycastHit hit;
-		Camera cam = Camera.main;
+		if (cam == null) cam = Camera.main;
 		return cam != null && Physics.Raycast(cam.ScreenPointToRay(position), out hit, float.PositiveInfinity) ? hit.collider.gameObject : null;
 	}
 
 	/// <summary>A tap at the screen point of target ("OnTap", or "OnTapMain" for the second recognizer).</summary>
-	public static void Tap(GameObject listener, GameObject target, string message = "OnTap")
+	public static void Tap(GameObject listener, GameObject target, string message = "OnTap", Camera cam = null)
 	{
-		Tap(listener, ScreenPoint(target), message);
+		Tap(listener, ScreenPoint(target, cam), message, cam);
 	}
-	public static void Tap(GameObject listener, Vector2 position, string message = "OnTap")
+	public static void Tap(GameObject listener, Vector2 position, string message = "OnTap", Camera cam = null)
 	{
-		listener.SendMessage(message, new TapGesture { Position = position, Selection = Pick(position) });
+		listener.SendMessage(message, new TapGesture { Position = position, Selection = Pick(position, cam) });
 	}
-	public static void FingerDown(GameObject listener, Vector2 position, int finger = 0)
+	public static void FingerDown(GameObject listener, Vector2 position, int finger = 0, Camera cam = null)
 	{
-		listener.SendMessage("OnFingerDown", new FingerDownEvent { Position = position, Selection = Pick(position), Finger = new FingerGestures.Finger { Index = finger } });
+		listener.SendMessage("OnFingerDown", new FingerDownEvent { Position = position, Selection = Pick(position, cam), Finger = new FingerGestures.Finger { Index = finger } });
 	}
-	public static void FingerUp(GameObject listener, Vector2 position, int finger = 0)
+	public static void FingerUp(GameObject listener, Vector2 position, int finger = 0, Camera cam = null)
 	{
-		listener.SendMessage("OnFingerUp", new FingerUpEvent { Position = position, Selection = Pick(position), Finger = new FingerGestures.Finger { Index = finger } });
+		listener.SendMessage("OnFingerUp", new FingerUpEvent { Position = position, Selection = Pick(position, cam), Finger = new FingerGestures.Finger { Index = finger } });
 	}
 	/// <summary>A one-finger drag: finger down, the drag's Started, Updated (in steps) and Ended phases, finger up.</summary>
-	public static void Drag(GameObject listener, Vector2 from, Vector2 to, int finger = 0, int steps = 4)
+	public static void Drag(GameObject listener, Vector2 from, Vector2 to, int finger = 0, int steps = 4, Camera cam = null)
 	{
-		FingerDown(listener, from, finger);
-		GameObject start = Pick(from);
+		FingerDown(listener, from, finger, cam);
+		GameObject start = Pick(from, cam);
 		for (int i = 0; i <= steps + 1; i++)
 		{
 			ContinuousGesturePhase phase = i == 0 ? ContinuousGesturePhase.Started : i <= steps ? ContinuousGesturePhase.Updated : ContinuousGesturePhase.Ended;
@@ -159,7 +160,7 @@ public static class Host
 			listener.SendMessage("OnDrag", new DragGesture { Phase = phase, Position = p, Selection = start, StartSelection = start, Fingers = new[] { new FingerGestures.Finger { Index = finger } } });
 			Frame();
 		}
-		FingerUp(listener, to, finger);
+		FingerUp(listener, to, finger, cam);
 	}
 
 	// ---- what the UnityEngine stand-in calls ----

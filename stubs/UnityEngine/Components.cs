@@ -111,7 +111,7 @@ namespace UnityEngine
 				tmax = Math.Min(tmax, Math.Max(t1, t2));
 				if (tmin > tmax) return -1;
 			}
-			return tmin;
+			return tmin > 0 ? tmin : -1; // as in Unity, a ray that starts inside the box does not hit it
 		}
 	}
 
