@@ -588,7 +588,7 @@ public class GadgetsList_Prison : MonoBehaviour
         // Each frame the camera eases toward the end rotation. Once it is within 1 degree, the
         // door animation plays once.
         MCamera.rotation=Quaternion.Lerp(MCamera.rotation, EndCameraRotation, Time.deltaTime*3);
-        if (Vector3.Angle(MCamera.rotation.eulerAngles, EndCameraRotation.eulerAngles)<1f)
+        if (Quaternion.Angle(MCamera.rotation, EndCameraRotation)<1f)
         {
             LevelEnding=false;
             CameraMoving=true;

@@ -335,12 +335,12 @@ public class StartGame : MonoBehaviour{
 
 		if(PlayerPrefs.HasKey("Prison") || LastLevel == 20)
 		{
-			PrisonActiveButton.SetActive(false);
+			PrisonActiveButton.SetActive(true);
 			PrisonUnActiveButton.SetActive(false);
 		} else 
 		{
 			PrisonActiveButton.SetActive(false);
-			PrisonUnActiveButton.SetActive(false);
+			PrisonUnActiveButton.SetActive(true);
 		}
 
 

@@ -62,6 +62,18 @@ public class MainMenuTests
 	}
 
 	[Fact]
+	public void PrisonOpensAtLevel20AndItsButtonLoadsThePrison()
+	{
+		Tap(Menu(19), "SelectLevelButton");
+		Assert.NotNull(GameObject.Find("PrisonLocked"));
+		GameObject menu = Menu(20);
+		Tap(menu, "SelectLevelButton");
+		Assert.Null(GameObject.Find("PrisonLocked"));
+		Tap(menu, "PrisonButton");
+		Assert.Equal("Prison", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void LockedButtonsLoadNothingAndBreakLevelsLocksLevelThree()
 	{
 		GameObject menu = Menu(6, () => PlayerPrefs.SetInt("BreackLevels", 1));

@@ -111,7 +111,8 @@ namespace UnityEngine
 				tmax = Math.Min(tmax, Math.Max(t1, t2));
 				if (tmin > tmax) return -1;
 			}
-			return tmin;
+			// As in Unity, a ray that starts inside the collider does not detect it.
+			return tmin > 0 ? tmin : -1;
 		}
 	}
 
