@@ -1,7 +1,7 @@
 // The host driver of the Unity stand-in: it does Unity's part for tests, the example and checks.
 // It keeps the scene's objects, runs frames (Awake, Start, Update, Invoke, coroutines, LateUpdate,
-// OnGUI, delayed Destroy), loads scenes from the registered scene list and builders, and delivers
-// FingerGestures events as the plug-in's recognizers send them.
+// OnRenderImage, OnGUI, delayed Destroy), loads scenes from the registered scene list and builders,
+// and delivers FingerGestures events as the plug-in's recognizers send them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -107,6 +107,7 @@ public static class Host
 			foreach (Coroutine co in coroutines.ToList()) Resume(co);
 			coroutines.RemoveAll(c => c.done);
 			foreach (MonoBehaviour b in Running(true)) if (b.enabled && b.gameObject.activeInHierarchy) Call(b, "LateUpdate");
+			foreach (MonoBehaviour b in Running(true)) if (b.enabled && b.gameObject.activeInHierarchy && b.GetComponent<Camera>()?.enabled == true) RenderImage(b);
 			foreach (MonoBehaviour b in Running(true)) if (b.enabled && b.gameObject.activeInHierarchy) Call(b, "OnGUI");
 
 			foreach (var d in doomed.ToList()) if (d.Value <= Time.time) { doomed.Remove(d); DestroyNow(d.Key); }
@@ -116,42 +117,43 @@ public static class Host
 	}
 
 	// ---- FingerGestures: events built as the plug-in's recognizers build them, sent to listener ----
+	// (cam: the camera of the recognizer's screen raycaster, such as a GUI camera; Camera.main when null)
 
-	/// <summary>The screen point of a world position, through Camera.main.</summary>
-	public static Vector2 ScreenPoint(GameObject target)
+	/// <summary>The screen point of a world position, through cam.</summary>
+	public static Vector2 ScreenPoint(GameObject target, Camera cam = null)
 	{
-		return Camera.main.WorldToScreenPoint(target.transform.position);
+		return (cam != null ? cam : Camera.main).WorldToScreenPoint(target.transform.position);
 	}
-	/// <summary>The object under a screen point: the nearest collider hit by Camera.main's ray.</summary>
-	public static GameObject Pick(Vector2 position)
+	/// <summary>The object under a screen point: the nearest collider hit by cam's ray.</summary>
+	public static GameObject Pick(Vector2 position, Camera cam = null)
 	{
 		RaycastHit hit;
-		Camera cam = Camera.main;
+		if (cam == null) cam = Camera.main;
 		return cam != null && Physics.Raycast(cam.ScreenPointToRay(position), out hit, float.PositiveInfinity) ? hit.collider.gameObject : null;
 	}
 
 	/// <summary>A tap at the screen point of target ("OnTap", or "OnTapMain" for the second recognizer).</summary>
-	public static void Tap(GameObject listener, GameObject target, string message = "OnTap")
+	public static void Tap(GameObject listener, GameObject target, string message = "OnTap", Camera cam = null)
 	{
-		Tap(listener, ScreenPoint(target), message);
+		Tap(listener, ScreenPoint(target, cam), message, cam);
 	}
-	public static void Tap(GameObject listener, Vector2 position, string message = "OnTap")
+	public static void Tap(GameObject listener, Vector2 position, string message = "OnTap", Camera cam = null)
 	{
-		listener.SendMessage(message, new TapGesture { Position = position, Selection = Pick(position) });
+		listener.SendMessage(message, new TapGesture { Position = position, Selection = Pick(position, cam) });
 	}
-	public static void FingerDown(GameObject listener, Vector2 position, int finger = 0)
+	public static void FingerDown(GameObject listener, Vector2 position, int finger = 0, Camera cam = null)
 	{
-		listener.SendMessage("OnFingerDown", new FingerDownEvent { Position = position, Selection = Pick(position), Finger = new FingerGestures.Finger { Index = finger } });
+		listener.SendMessage("OnFingerDown", new FingerDownEvent { Position = position, Selection = Pick(position, cam), Finger = new FingerGestures.Finger { Index = finger } });
 	}
-	public static void FingerUp(GameObject listener, Vector2 position, int finger = 0)
+	public static void FingerUp(GameObject listener, Vector2 position, int finger = 0, Camera cam = null)
 	{
-		listener.SendMessage("OnFingerUp", new FingerUpEvent { Position = position, Selection = Pick(position), Finger = new FingerGestures.Finger { Index = finger } });
+		listener.SendMessage("OnFingerUp", new FingerUpEvent { Position = position, Selection = Pick(position, cam), Finger = new FingerGestures.Finger { Index = finger } });
 	}
 	/// <summary>A one-finger drag: finger down, the drag's Started, Updated (in steps) and Ended phases, finger up.</summary>
-	public static void Drag(GameObject listener, Vector2 from, Vector2 to, int finger = 0, int steps = 4)
+	public static void Drag(GameObject listener, Vector2 from, Vector2 to, int finger = 0, int steps = 4, Camera cam = null)
 	{
-		FingerDown(listener, from, finger);
-		GameObject start = Pick(from);
+		FingerDown(listener, from, finger, cam);
+		GameObject start = Pick(from, cam);
 		for (int i = 0; i <= steps + 1; i++)
 		{
 			ContinuousGesturePhase phase = i == 0 ? ContinuousGesturePhase.Started : i <= steps ? ContinuousGesturePhase.Updated : ContinuousGesturePhase.Ended;
@@ -159,7 +161,7 @@ public static class Host
 			listener.SendMessage("OnDrag", new DragGesture { Phase = phase, Position = p, Selection = start, StartSelection = start, Fingers = new[] { new FingerGestures.Finger { Index = finger } } });
 			Frame();
 		}
-		FingerUp(listener, to, finger);
+		FingerUp(listener, to, finger, cam);
 	}
 
 	// ---- what the UnityEngine stand-in calls ----
@@ -242,6 +244,13 @@ public static class Host
 		try { r = m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { value }); }
 		catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
 		if (r is IEnumerator) ((MonoBehaviour)b).StartCoroutine((IEnumerator)r);
+	}
+
+	/// <summary>After a camera renders, a script on it gets OnRenderImage(source, destination); null destination is the screen.</summary>
+	static void RenderImage(MonoBehaviour b)
+	{
+		MethodInfo m = b.GetType().GetMethod("OnRenderImage", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+		if (m != null) m.Invoke(b, new object[] { new RenderTexture(), null });
 	}
 
 	internal static void Step(Coroutine co)
@@ -348,7 +357,7 @@ public static class Host
 		}
 		if (!src.activeSelf) go.SetActive(false);
 		Transform t = go.transform;
-		t.localPosition = src.transform.localPosition; t.localRotation = src.transform.localRotation; t.localScale = src.transform.localScale;
+		t.localPosition = parent == null ? src.transform.position : src.transform.localPosition; t.localRotation = parent == null ? src.transform.rotation : src.transform.localRotation; t.localScale = src.transform.localScale;
 		if (parent != null) { t.SetParentRaw(parent); }
 		foreach (Transform child in src.transform.children) CloneTree(child.gameObject, t, map);
 		return go;
