@@ -59,17 +59,23 @@ public class Camera_MoveTutorial : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// One frame's step towards the target; true once it is reached.
-	/// </summary>
 	bool MoveTo(Vector3 position, Quaternion rotation)
 	{
-		transform.position = Vector3.Lerp(transform.position, position, Time.deltaTime * 5);
-		transform.rotation = Quaternion.Lerp(transform.rotation, rotation, Time.deltaTime * 5);
-		if (Vector3.Distance(transform.position, position) > 0.01f || Quaternion.Angle(transform.rotation, rotation) > 0.5f)
+		return Step(transform, position, rotation);
+	}
+
+	/// <summary>
+	/// One frame's step of a camera towards the target; true once it is reached. The prison's camera
+	/// moves the same way.
+	/// </summary>
+	public static bool Step(Transform camera, Vector3 position, Quaternion rotation)
+	{
+		camera.position = Vector3.Lerp(camera.position, position, Time.deltaTime * 5);
+		camera.rotation = Quaternion.Lerp(camera.rotation, rotation, Time.deltaTime * 5);
+		if (Vector3.Distance(camera.position, position) > 0.01f || Quaternion.Angle(camera.rotation, rotation) > 0.5f)
 			return false;
-		transform.position = position;
-		transform.rotation = rotation;
+		camera.position = position;
+		camera.rotation = rotation;
 		return true;
 	}
 }

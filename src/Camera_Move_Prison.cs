@@ -61,17 +61,8 @@ public class Camera_Move_Prison : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// One frame's step towards the target; true once it is reached.
-	/// </summary>
 	bool MoveTo(Vector3 position, Quaternion rotation)
 	{
-		transform.position = Vector3.Lerp(transform.position, position, Time.deltaTime * 5);
-		transform.rotation = Quaternion.Lerp(transform.rotation, rotation, Time.deltaTime * 5);
-		if (Vector3.Distance(transform.position, position) > 0.01f || Quaternion.Angle(transform.rotation, rotation) > 0.5f)
-			return false;
-		transform.position = position;
-		transform.rotation = rotation;
-		return true;
+		return Camera_MoveTutorial.Step(transform, position, rotation);
 	}
 }
