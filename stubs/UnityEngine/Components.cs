@@ -133,8 +133,6 @@ namespace UnityEngine
 			}
 			return hit.collider != null;
 		}
-		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, float.PositiveInfinity); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { return Raycast(new Ray(origin, direction), out hit, distance); }
 	}
 
 	public class Shader : Object
@@ -161,12 +159,8 @@ namespace UnityEngine
 		public float GetFloat(string n) { object v = Get(n); return v is float ? (float)v : 0; }
 		public void SetVector(string n, Vector4 v) { values[n] = v; }
 		public Vector4 GetVector(string n) { object v = Get(n); return v is Vector4 ? (Vector4)v : new Vector4(); }
-		public void SetColor(string n, Color c) { values[n] = c; }
-		public Color GetColor(string n) { object v = Get(n); return v is Color ? (Color)v : new Color(); }
-		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public void SetTexture(string n, Texture t) { values[n] = t; }
 		public Texture GetTexture(string n) { return Get(n) as Texture; }
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 	}
 
 	public class Renderer : Component
@@ -205,7 +199,6 @@ namespace UnityEngine
 		/// <summary>Each Blit asked for, in order: source, destination and material.</summary>
 		public static readonly List<object[]> Blits = new List<object[]>();
 		public static void Blit(Texture source, RenderTexture dest, Material mat) { Blits.Add(new object[] { source, dest, mat }); }
-		public static void Blit(Texture source, RenderTexture dest) { Blit(source, dest, null); }
 	}
 
 	public class AnimationClip : Object
@@ -226,14 +219,12 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		public AnimationClip clip;
-		public bool playAutomatically = true;
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		AnimationState playing;
 		float startTime;
 
 		public AnimationState this[string name] { get { AnimationState s; states.TryGetValue(name, out s); return s; } }
 		public void AddClip(AnimationClip clip, string newName) { states[newName] = new AnimationState { clip = clip, name = newName }; }
-		public AnimationClip GetClip(string name) { AnimationState s = this[name]; return s == null ? null : s.clip; }
 		public bool Play()
 		{
 			if (clip == null) return false;
@@ -254,7 +245,6 @@ namespace UnityEngine
 		{
 			get { return playing != null && (Time.time - startTime) * Math.Abs(playing.speed) < playing.length; }
 		}
-		public bool IsPlaying(string name) { return isPlaying && playing.name == name; }
 	}
 
 	public class AudioClip : Object
@@ -267,10 +257,8 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool loop;
-		public bool mute;
 		public float volume = 1;
 		public float pitch = 1;
-		public bool playOnAwake = true;
 		public readonly List<AudioClip> OneShots = new List<AudioClip>();
 		bool mPlaying;
 		float startTime;
@@ -315,8 +303,5 @@ namespace UnityEngine
 		{
 			return text != null && text.Length > maxLength ? text.Substring(0, maxLength) : text;
 		}
-		public static string TextField(Rect position, string text) { return text; }
-		public static void Label(Rect position, string text) { }
-		public static bool Button(Rect position, string text) { return false; }
 	}
 }

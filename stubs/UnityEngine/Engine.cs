@@ -30,7 +30,6 @@ namespace UnityEngine
 		public static bool isLoadingLevel { get { return Host.pendingLevel >= 0; } }
 		public static int loadedLevel { get; internal set; }
 		public static string loadedLevelName { get; internal set; }
-		public static int levelCount { get { return Host.sceneNames.Count; } }
 
 		/// <summary>Loads the scene at the end of this frame; one that is not in the scene list is an error.</summary>
 		public static void LoadLevel(int index)
@@ -72,7 +71,6 @@ namespace UnityEngine
 	{
 		internal static HashSet<KeyCode> held = new HashSet<KeyCode>(), released = new HashSet<KeyCode>(), queued = new HashSet<KeyCode>();
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
-		public static bool GetKeyDown(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return released.Contains(key); }
 	}
 
@@ -85,7 +83,6 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		public string text { get; internal set; }
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
 	}
 
 	/// <summary>

@@ -87,7 +87,6 @@ namespace UnityEngine
 		{
 			get { Transform p = transform.parent; return mActive && (p == null || p.gameObject.activeInHierarchy); }
 		}
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public void SetActive(bool value)
 		{
 			if (mActive == value) return;
@@ -121,7 +120,7 @@ namespace UnityEngine
 			foreach (Component c in components) if (!c.destroyed && c.GetType().Name == type) return c;
 			return null;
 		}
-		public T[] GetComponents<T>() where T : class { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
+		internal T[] GetComponents<T>() where T : class { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
 		public T GetComponentInChildren<T>() where T : class
 		{
 			T c = GetComponent<T>();
@@ -134,7 +133,6 @@ namespace UnityEngine
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
@@ -163,11 +161,6 @@ namespace UnityEngine
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-		{
-			SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in transform) child.gameObject.BroadcastMessage(methodName, value, options);
-		}
 
 		/// <summary>An active object by name, or by a path such as "Panel/Button" (names of its parents).</summary>
 		public static GameObject Find(string name)
@@ -187,15 +180,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			return Host.Live().FirstOrDefault(go => go.activeInHierarchy && go.tag == tag);
-		}
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			return Host.Live().Where(go => go.activeInHierarchy && go.tag == tag).ToArray();
-		}
 	}
 
 	public class Component : Object
@@ -207,17 +191,13 @@ namespace UnityEngine
 		public Component GetComponent(Type t) { return gameObject.GetComponent(t); }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
-		public T[] GetComponents<T>() where T : class { return gameObject.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() where T : class { return gameObject.GetComponentInChildren<T>(); }
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public Animation animation { get { return gameObject.animation; } }
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Collider collider { get { return gameObject.collider; } }
-		public Camera camera { get { return gameObject.camera; } }
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) { gameObject.BroadcastMessage(methodName, value, options); }
 	}
 
 	public class Behaviour : Component
@@ -253,7 +233,6 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public bool useGUILayout = true;
 		public static void print(object message) { Debug.Log(message); }
 
 		/// <summary>Runs the routine to its first yield at once, then on later frames (Host.Frame).</summary>
@@ -272,8 +251,6 @@ namespace UnityEngine
 			object[] args = m.GetParameters().Length == 0 ? null : new[] { value };
 			return StartCoroutine((IEnumerator)m.Invoke(this, args));
 		}
-		public void StopCoroutine(string methodName) { StopAllCoroutines(); }
-		public void StopAllCoroutines() { foreach (Coroutine c in Host.coroutines.Where(c => c.owner == this)) c.done = true; }
 
 		public void Invoke(string methodName, float time) { Host.invokes.Add(new Host.Invocation { owner = this, method = methodName, at = Time.time + time, repeat = -1 }); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
@@ -282,7 +259,6 @@ namespace UnityEngine
 		}
 		public void CancelInvoke() { Host.invokes.RemoveAll(i => i.owner == this); }
 		public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
-		public bool IsInvoking(string methodName) { return Host.invokes.Any(i => i.owner == this && i.method == methodName); }
 	}
 
 	/// <summary>
@@ -311,7 +287,6 @@ namespace UnityEngine
 				localScale = value == null ? s : Div(s, value.lossyScale);
 			}
 		}
-		public void SetParent(Transform p) { parent = p; }
 		internal void SetParentRaw(Transform p) { mParent = p; p.children.Add(this); }
 		public Transform root { get { return mParent == null ? this : mParent.root; } }
 		public int childCount { get { return children.Count; } }
@@ -346,23 +321,17 @@ namespace UnityEngine
 			set { localPosition = mParent == null ? value : mParent.InverseTransformPoint(value); }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 		public Vector3 InverseTransformPoint(Vector3 p) { return Div(Quaternion.Inverse(rotation) * (p - position), lossyScale); }
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-		public void Translate(Vector3 v) { position += rotation * v; }
-		public void Rotate(Vector3 euler) { localRotation = localRotation * Quaternion.Euler(euler); }
 		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
 		public void LookAt(Vector3 point) { LookAt(point, Vector3.up); }
 		public void LookAt(Vector3 point, Vector3 up)
 		{
 			if (point != position) rotation = Quaternion.LookRotation(point - position, up);
 		}
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.mParent) if (t == p) return true; return false; }
 	}
 }
