@@ -8,10 +8,10 @@ using UnityEngine;
 /// <summary>The main menu scene: menus, buttons with colliders, level button prefabs, highlights, camera, "Hints".</summary>
 public static class MainMenuScene
 {
-	/// <summary>The build's scene list: the menu, the tutorial, 12 mansion and 8 horror levels, the prison.</summary>
+	/// <summary>The build's scene list: the menu, the tutorial, 12 mansion and 7 horror levels, the prison, Level_A8.</summary>
 	public static readonly string[] Names = new[] { "main", "Tutorial" }
 		.Concat(Enumerable.Range(1, 12).Select(i => "Level_" + i.ToString("00")))
-		.Concat(Enumerable.Range(1, 8).Select(i => "Level_A" + i)).Concat(new[] { "Prison" }).ToArray();
+		.Concat(Enumerable.Range(1, 7).Select(i => "Level_A" + i)).Concat(new[] { "Prison", "Level_A8" }).ToArray();
 
 	public static GameObject Obj(string name, Transform parent, float x = 0, float y = 0, float z = 10, string tag = "Untagged")
 	{

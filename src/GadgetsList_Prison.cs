@@ -125,6 +125,7 @@ public class GadgetsList_Prison : MonoBehaviour
                                  // are not shifted during the restore.
                                  if (Switches[counter].HasEvent && counter!=39 &&counter!=40&&counter!=43)
                                        {
+                                     Menu.SwitchNumber=counter;
                                      SwitchEventPos();
                                           }
                                 // The very high speed makes the open clip finish almost at once,
@@ -394,7 +395,8 @@ public class GadgetsList_Prison : MonoBehaviour
            }
     }
     /// <summary>
-    /// Moves the event objects of the switch named by Menu.SwitchNumber, not of a passed ID.
+    /// Moves the event objects of the switch named by Menu.SwitchNumber: the one pressed, or the
+    /// one ReadPlayerPrefs is restoring.
     /// Objects are parked 100 units off in y, and the sign depends on the switch's current on/off
     /// state.
     /// </summary>

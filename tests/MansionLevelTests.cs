@@ -305,7 +305,7 @@ public class MansionLevelTests
 		Use(0);
 		Assert.Equal("main", Application.loadedLevelName);
 		Assert.Equal(1, PlayerPrefs.GetInt("Prison"));
-		Assert.Equal(22, PlayerPrefs.GetInt("Level"));
+		Assert.Equal(23, PlayerPrefs.GetInt("Level"));
 	}
 
 	[Fact]

@@ -63,7 +63,8 @@ public class PrisonLevelTests
 		menu.MapNeedToFind = Off(Scene.Obj("NeedToFind")).AddComponent<TextMesh>();
 
 		list.Gadget = Many(17, Gadget);
-		list.Switches = Many(44, i => new SwitchesType1 { Switch = (i == 5 ? Box("Switch5", null, 2.5f, -3, 10, "Switch") : Scene.Obj("Switch" + i)).AddComponent<Animation>().transform });
+		list.Switches = Many(44, i => new SwitchesType1 { Switch = (i == 5 ? Box("Switch5", null, 2.5f, -3, 10, "Switch") : Scene.Obj("Switch" + i)).AddComponent<Animation>().transform,
+			HasEvent = true, SwitchEvent = Scene.Obj("SwitchEvent" + i).transform, SwitchAfterEvent = Scene.Obj("SwitchAfter" + i, null, 0, 100).transform });
 		list.TakeGadgetAudio = list.CodeDoorAudio = list.PillowCutAudio = list.gameObject.AddComponent<AudioSource>();
 		list.TakeGadgetParticle = list.gameObject.AddComponent<ParticleSystem>();
 		list.GadgetName = Scene.Add<TextMesh>("GadgetName");
@@ -96,7 +97,7 @@ public class PrisonLevelTests
 			PlayerPrefs.SetInt("Used", used);
 			PlayerPrefs.SetInt("FirstTaken", 1);
 		}
-		Host.Scenes("Prison", "main");
+		Host.Scenes(MainMenuScene.Names);
 		Host.OnScene("Prison", Build);
 		Host.Load("Prison");
 		Host.Frame();
@@ -163,6 +164,27 @@ public class PrisonLevelTests
 		Assert.True(list.CongratulationScreen.activeSelf);
 		Assert.False(PlayerPrefs.HasKey("Gadget_number"));
 		Assert.Equal(1, PlayerPrefs.GetInt("WasInPrison"));
+	}
+
+	[Fact]
+	public void ARestartRestoresTheSwitchesOwnEventObjects()
+	{
+		Start();
+		TapMain("Switch5");
+		Host.Load("Prison");
+		Host.Frame();
+		Assert.Equal(new[] { 100f, 0, 0, 100 }, new[] { "SwitchEvent5", "SwitchAfter5", "SwitchEvent0", "SwitchAfter0" }.Select(n => GameObject.Find(n).transform.position.y));
+	}
+
+	[Fact]
+	public void ASecondFinishGoesBackToTheMainMenu()
+	{
+		Start(16, 1);
+		Assert.Equal(1, PlayerPrefs.GetInt("WasInPrison"));
+		Host.Load("Prison");
+		Host.Frame();
+		Host.Run(7);
+		Assert.Equal("main", Application.loadedLevelName);
 	}
 
 	[Fact]
