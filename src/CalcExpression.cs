@@ -4,7 +4,8 @@ using System.Globalization;
 
 /// <summary>
 /// Arithmetic for the UI's expressions: numbers, names, + - * / and parentheses, with * and / before
-/// + and -, left to right. GetCalcStack parses the text once; Calc evaluates the result, asking the
+/// + and -, left to right. A minus at the start, after "(" or after another operator is the sign of
+/// what follows. GetCalcStack parses the text once; Calc evaluates the result, asking the
 /// given lookup for the value of each name.
 /// </summary>
 public class CalcExpression
@@ -13,9 +14,12 @@ public class CalcExpression
 
 	const string Operators = "+-*/";
 
+	/// <summary>A sign minus in the stack: it negates the one value before it.</summary>
+	const char Negate = '~';
+
 	static int Precedence(char op)
 	{
-		return op == '*' || op == '/' ? 2 : 1;
+		return op == Negate ? 3 : op == '*' || op == '/' ? 2 : 1;
 	}
 
 	static bool EndsToken(char c)
@@ -25,13 +29,14 @@ public class CalcExpression
 
 	/// <summary>
 	/// The expression in evaluation (postfix) order: numbers as float, names as string, operators as
-	/// char. "(2+3)*4" gives 2 3 + 4 *.
+	/// char. "(2+3)*4" gives 2 3 + 4 *, "2*-3" gives 2 3 ~ *.
 	/// </summary>
 	public static ArrayList GetCalcStack(string expression)
 	{
 		ArrayList stack = new ArrayList();
 		Stack<char> ops = new Stack<char>();
 		int i = 0;
+		bool afterOperand = false;
 		while (i < expression.Length)
 		{
 			char c = expression[i];
@@ -43,6 +48,7 @@ public class CalcExpression
 				float number;
 				if (float.TryParse(token, NumberStyles.Float, CultureInfo.InvariantCulture, out number)) stack.Add(number);
 				else stack.Add(token);
+				afterOperand = true;
 				continue;
 			}
 			if (c == '(') ops.Push(c);
@@ -51,11 +57,13 @@ public class CalcExpression
 				while (ops.Peek() != '(') stack.Add(ops.Pop());
 				ops.Pop();
 			}
+			else if (c == '-' && !afterOperand) ops.Push(Negate);
 			else if (Operators.IndexOf(c) >= 0)
 			{
 				while (ops.Count > 0 && ops.Peek() != '(' && Precedence(ops.Peek()) >= Precedence(c)) stack.Add(ops.Pop());
 				ops.Push(c);
 			}
+			if (!char.IsWhiteSpace(c)) afterOperand = c == ')';
 			i++;
 		}
 		while (ops.Count > 0) stack.Add(ops.Pop());
@@ -72,6 +80,7 @@ public class CalcExpression
 		{
 			if (item is float) values.Push((float)item);
 			else if (item is string) values.Push(getValue((string)item));
+			else if ((char)item == Negate) values.Push(-values.Pop());
 			else
 			{
 				float b = values.Pop();

@@ -1,9 +1,10 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
-/// Loads the sniper game's scenes and remembers the scene each load came from, so a back button
-/// can return there. What a scene needs from the one before is handed over in nextMission (the
-/// mission to play) and transmitObject (e.g. "bank": the page the shop opens on).
+/// Loads the sniper game's scenes and remembers, in order, the scenes the loads came from, so a
+/// back button can return through them. What a scene needs from the one before is handed over in
+/// nextMission (the mission to play) and transmitObject (e.g. "bank": the page the shop opens on).
 /// </summary>
 public class LevelController
 {
@@ -11,7 +12,7 @@ public class LevelController
 
 	public string transmitObject;
 
-	string lastLevel;
+	Stack<string> lastLevels = new Stack<string> ();
 
 	static LevelController instance;
 
@@ -25,15 +26,15 @@ public class LevelController
 
 	public void loadLevelAsync (string name)
 	{
-		lastLevel = Application.loadedLevelName;
+		lastLevels.Push (Application.loadedLevelName);
 		Application.LoadLevelAsync (name);
 	}
 
 	/// <summary>
-	/// Back to the scene the last loadLevelAsync left; going back is not remembered.
+	/// Back to the scene the latest loadLevelAsync left, which is then forgotten.
 	/// </summary>
 	public void backLastLevel ()
 	{
-		Application.LoadLevelAsync (lastLevel);
+		Application.LoadLevelAsync (lastLevels.Pop ());
 	}
 }

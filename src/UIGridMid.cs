@@ -54,10 +54,10 @@ public class UIGridMid : MonoBehaviour
 			
 			else
 			{
-				x = 0;
-				// In vertical mode the centring value y becomes the X offset, and the index x runs
-				// from 0, stepping down by cellHeight.
-				y = -(myTrans.GetChildCount() - 1f) / 2f;
+				// In vertical mode the index x runs down the column by cellHeight, so the same
+				// centring value starts it and the X offset y is 0.
+				x = -(myTrans.GetChildCount() - 1f) / 2f;
+				y = 0;
 				
 			}
 		

@@ -3,9 +3,11 @@ using UnityEngine;
 [ExecuteInEditMode]
 public class UIScaleToFillBiger : MonoBehaviour {
 	public Transform anchor;
+	// The object's own aspect from its start; its scale is enlarged by 1 on each axis every frame.
+	float ws;
 	// Use this for initialization
 	void Start () {
-		
+		ws=transform.localScale.x/transform.localScale.y;
 	}
 	
 	// Update is called once per frame
@@ -17,10 +19,9 @@ public class UIScaleToFillBiger : MonoBehaviour {
 			w=anchor.localScale.x;
 			h=anchor.localScale.y;
 		}
-		float ws=transform.localScale.x/transform.localScale.y;
 		Vector3 kk=transform.localScale;
 		// Same cover fit as UIScaleToFill, plus 1 on each axis. 2x1 in 10x10 gives 21x11.
-		if(w/transform.localScale.x>h/transform.localScale.y)
+		if(w/h>ws)
 		{
 			kk.x=w+1;
 			kk.y=w/ws+1;

@@ -71,6 +71,23 @@ public class SniperUITests
 	}
 
 	[Fact]
+	public void BackGoesThroughEachSceneLeftInTurn()
+	{
+		NewPlayer();
+		Scene.Start(SniperScenes, () => TopBar());
+		Host.OnScene("Equip", () => TopBar());
+		Host.OnScene("weapon", () => TopBar());
+		Click("TopBar/OnPushToEquip");
+		Click("TopBar/OnPushToWeapon");
+		foreach (string scene in new[] { "Equip", "map" })
+		{
+			GameObject.Find("TopBar").SendMessage("OnBack");
+			Host.Frame();
+			Assert.Equal(scene, Application.loadedLevelName);
+		}
+	}
+
+	[Fact]
 	public void EquipAndWeaponOpenTheirScenesAndEscapeGoesBackOnlyWhereTheBarAllowsIt()
 	{
 		GameSetting setting = NewPlayer();

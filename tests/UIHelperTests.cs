@@ -75,7 +75,7 @@ public class UIHelperTests
 		// children b, c, a: in that order, or by name when sorted
 		Assert.Equal(new[] { new Vector3(-100, 0, 5), new Vector3(0, 0, 5), new Vector3(100, 0, 5) }, Grid(UIGridMid.Arrangement.Horizontal, false));
 		Assert.Equal(new[] { new Vector3(0, 0, 5), new Vector3(100, 0, 5), new Vector3(-100, 0, 5) }, Grid(UIGridMid.Arrangement.Horizontal, true));
-		Assert.Equal(new[] { new Vector3(-100, 0, 5), new Vector3(-100, -200, 5), new Vector3(-100, -400, 5) }, Grid(UIGridMid.Arrangement.Vertical, false));
+		Assert.Equal(new[] { new Vector3(0, 200, 5), new Vector3(0, 0, 5), new Vector3(0, -200, 5) }, Grid(UIGridMid.Arrangement.Vertical, false));
 	}
 
 	[Fact]
@@ -93,6 +93,8 @@ public class UIHelperTests
 		Assert.Equal(new Vector3(20, 10, 1), fill.transform.localScale);
 		Assert.Equal(new Vector3(21, 11, 1), biger.transform.localScale);
 		Assert.Equal(new Vector3(10, 5, 1), fit.transform.localScale);
+		Host.Run(1);
+		Assert.Equal(new Vector3(21, 11, 1), biger.transform.localScale);
 	}
 
 	[Fact]
@@ -162,6 +164,9 @@ public class UIHelperTests
 		Assert.Equal(3, Calc("((1+2)*(3+4))/7"));
 		Assert.Equal(5, Calc(" 1.5 * w - h "));
 		Assert.Equal(0.2f, Calc("h/(w+h)"));
+		Assert.Equal(-220, Calc("-320+100"));
+		Assert.Equal(-6, Calc("2*(-3)"));
+		Assert.Equal(-6, Calc("2*-w+2"));
 	}
 
 	/// <summary>A three-frame "run" animation at 2 fps on 0.25 s frames; the frames where the sprite changes.</summary>
