@@ -305,9 +305,8 @@ public class GadgetsList : MonoBehaviour
             }
             else
             {
-                // For ordinary levels this queues Loading and NewLevel a second time, so both fire
-                // twice at the same moments.
-                if (MyLevel != 13)
+                // Index 20 queued neither above, so it queues Loading and NewLevel here.
+                if (MyLevel == 20)
                 {
                     Invoke("Loading", 3.2f);
                     Invoke("NewLevel", 4);

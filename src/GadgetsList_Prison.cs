@@ -343,8 +343,8 @@ public class GadgetsList_Prison : MonoBehaviour
         PlayerPrefs.SetString("Switches",Switches_OnofOf);
     }
     /// <summary>
-    /// Toggles a switch. The save is written before the animation check, so a press made while the
-    /// clip is still playing is saved but not animated.
+    /// Toggles a switch. A press made while the clip is still playing is ignored, and the save is
+    /// written only with the toggle, so it matches what is shown.
     /// </summary>
     public void SwitchOnOff(int ID)
     {
@@ -353,12 +353,12 @@ public class GadgetsList_Prison : MonoBehaviour
            {
              if (Switches[ID].SwitchOnOF)
                {
-                SetSwitchPrefs(ID, false);
                 Animation Anim=Switches[ID].Switch.GetComponent<Animation>();
                 Anim.AddClip(Switches[ID].SwitchOffAnim, "close");
                 
                  if (!Anim.isPlaying)
                     {
+                      SetSwitchPrefs(ID, false);
                       if (Switches[ID].HasEvent)
                              {
                                   SwitchEventPos();
@@ -375,11 +375,11 @@ public class GadgetsList_Prison : MonoBehaviour
                }
            else 
               {
-                SetSwitchPrefs(ID, true);
                 Animation Anim=Switches[ID].Switch.GetComponent<Animation>();
                 Anim.AddClip(Switches[ID].SwitchOnAnim, "open");
                 if (!Anim.isPlaying)
                     {
+                     SetSwitchPrefs(ID, true);
                      if (Switches[ID].HasEvent)
                            {
                                SwitchEventPos();
@@ -531,7 +531,7 @@ public class GadgetsList_Prison : MonoBehaviour
                   if (Gadget[ID].Event_Gadget.tag=="Code")
                      {
                       Vector3 pos1 = Gadget[ID].Event_Gadget.position;
-                      pos1.y += 100f;
+                      pos1.y -= 100f;
                       Gadget[ID].Event_Gadget.position = pos1;
                          }
              }

@@ -60,12 +60,15 @@ public class Hints : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Sets the count to exactly 1 rather than adding to it. hintsRequesterYes then takes one off
-	/// when use1Hint is true, leaving 0.
+	/// The video pays for the hint: one is added when use1Hint is true, and hintsRequesterYes then
+	/// takes it off, so the hints already owned are kept.
 	/// </summary>
 	public void WatchVideoSuc ()
     {
-		hints = 1;
+		if (use1Hint)
+		{
+			hints++;
+		}
 		hintsRequesterYes();
 	}
 

@@ -442,8 +442,8 @@ public class Pleyer_Menu : MonoBehaviour {
 				}else if(GadgetList.ContainsKey(gesture.Selection.name)){
 					Gadget_Number = GadgetList[gesture.Selection.name];
 					// Checks the previous gadget's animation. While it plays, the gadget is not
-					// picked up. Index 0 has no previous gadget, so AnimPlaying keeps its last
-					// value there.
+					// picked up. Index 0 has no previous gadget, so nothing holds it back.
+					AnimPlaying = false;
 					if(Gadget_Number>0 && GList.Gadget[Gadget_Number-1].HasAnimation){
 						if(GList.Gadget[Gadget_Number-1].GadgetAnimation.isPlaying){
 							AnimPlaying = true;

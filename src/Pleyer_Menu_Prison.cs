@@ -814,6 +814,7 @@ public class Pleyer_Menu_Prison : MonoBehaviour {
 								// An item cannot be taken while the previous gadget's animation is
 								// still playing; gadget 0 has no previous one and skips this
 								// check.
+								AnimPlaying = false;
 								if(Gadget_Number > 0)
 								{
 									if ( GList.Gadget[Gadget_Number-1].HasAnimation) 

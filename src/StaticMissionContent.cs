@@ -129,8 +129,8 @@ public class StaticMissionContent
 		
 		Debug.Log ("lineArray:" + lineArray.Length);
 		
-		// With two lines or fewer, missions stays null.
-		if (lineArray.Length > 2) {
+		// With the header alone, missions stays null.
+		if (lineArray.Length > 1) {
 			
 			
 			List<Mission> list = new List<Mission> ();

@@ -42,13 +42,19 @@ public class UIGridMid : MonoBehaviour
 
 			float x;
 			float y;
+			// With hideInactive, inactive children get no slot and do not count for the centring.
+			int count = 0;
+			for (int i = 0; i < myTrans.childCount; ++i)
+			{
+				if (!hideInactive || myTrans.GetChild(i).gameObject.activeSelf) ++count;
+			}
 
 			
 			if (arrangement == Arrangement.Horizontal)
 			{
 				// The start value centres the line. With 4 children, x runs -1.5, -0.5, 0.5, 1.5
 				// times cellWidth.
-				x = -(myTrans.GetChildCount() - 1f) / 2f;
+				x = -(count - 1f) / 2f;
 				y = 0;
 			}
 			
@@ -56,7 +62,7 @@ public class UIGridMid : MonoBehaviour
 			{
 				// In vertical mode the index x runs down the column by cellHeight, so the same
 				// centring value starts it and the X offset y is 0.
-				x = -(myTrans.GetChildCount() - 1f) / 2f;
+				x = -(count - 1f) / 2f;
 				y = 0;
 				
 			}
@@ -72,7 +78,7 @@ public class UIGridMid : MonoBehaviour
 				{
 					Transform t = myTrans.GetChild(i);
 
-					list.Add(t);
+					if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
 				}
 				// Name order is string order, so "Item10" sorts before "Item2".
 				list.Sort(SortByName);
@@ -98,6 +104,7 @@ public class UIGridMid : MonoBehaviour
 				for (int i = 0; i < myTrans.childCount; ++i)
 				{
 					Transform t = myTrans.GetChild(i);
+					if (hideInactive && !t.gameObject.activeSelf) continue;
 						float z = t.localPosition.z;
 						
 						

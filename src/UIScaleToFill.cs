@@ -17,10 +17,14 @@ public class UIScaleToFill : MonoBehaviour {
 			w=anchor.localScale.x;
 			h=anchor.localScale.y;
 		}
+		else
+		{
+			return;
+		}
 		float ws=transform.localScale.x/transform.localScale.y;
 		Vector3 kk=transform.localScale;
 		// Cover fit that keeps the aspect ratio. Own 2x1 in anchor 10x10 gives ratios 5 and 10, so
-		// the result is 20x10. Without an anchor, both axes become 0.
+		// the result is 20x10. Without an anchor, the scale is left as it is.
 		if(w/transform.localScale.x>h/transform.localScale.y)
 		{
 			kk.x=w;

@@ -17,6 +17,10 @@ public class UIScaleToFit : MonoBehaviour {
 			w=anchor.localScale.x;
 			h=anchor.localScale.y;
 		}
+		else
+		{
+			return;
+		}
 		float ws=transform.localScale.x/transform.localScale.y;
 		Vector3 kk=transform.localScale;
 		// Fit choice keeping the aspect ratio. Own 2x1 in anchor 10x10 takes the smaller ratio,

@@ -237,15 +237,16 @@ public class HintsTests
 	}
 
 	[Fact]
-	public void AHintAskedInPrisonUsesItsGuiARepeatIsFreeAndNothingIsAskedWhileLoading()
+	public void AVideoHintKeepsTheOwnedHintsInPrisonARepeatIsFreeAndNothingIsAskedWhileLoading()
 	{
 		Hints hints = Start("Prison");
+		hints.SendMessage("addHints", 2);
 		hints.SendMessage("helperClicked", "70");
-		Assert.Equal(0, hints.hints);
+		Assert.Equal(2, hints.hints);
 		hints.SendMessage("helperClicked", "70");
-		Assert.Equal(1, hints.hints);
+		Assert.Equal(2, hints.hints);
 		hints.SendMessage("helperClicked", "71");
-		Assert.Equal(0, PlayerPrefs.GetInt("h"));
+		Assert.Equal(2, PlayerPrefs.GetInt("h"));
 		Assert.Equal(3, GameObject.Find("!!initGUI").GetComponent<Gui>().asked);
 		Assert.Equal(3, CytarenSdk.Instance.VideosPlayed);
 
@@ -256,7 +257,7 @@ public class HintsTests
 		hints.SendMessage("helperClicked", "old");
 		hints.SendMessage("helperClicked", "old");
 		Assert.Equal(2, GameObject.Find("_GUI").GetComponent<Gui>().asked);
-		Assert.Equal(0, hints.hints);
+		Assert.Equal(2, hints.hints);
 	}
 
 	[Fact]

@@ -170,6 +170,8 @@ public class PrisonLevelTests
 	public void ARestartRestoresTheSwitchesOwnEventObjects()
 	{
 		Start();
+		list.Switches[5].SwitchOnAnim = new AnimationClip { length = 1 };
+		TapMain("Switch5");
 		TapMain("Switch5");
 		Host.Load("Prison");
 		Host.Frame();
@@ -249,6 +251,17 @@ public class PrisonLevelTests
 		Assert.Equal("CutPillow(Clone)", pillow.transform.GetChild(0).name);
 		Assert.Equal(home, GameObject.Find("M10").transform.position);
 		Assert.True(list.ScalePlanesPilows.activeSelf);
+	}
+
+	[Fact]
+	public void ACodeTaggedEventObjectStaysWhereItIsWhenItsGadgetIsUsed()
+	{
+		Start(2);
+		GameObject.Find("E2").tag = "Code";
+		Drag("M2", "E2");
+		Assert.Equal(1, PlayerPrefs.GetInt("Used"));
+		Assert.Equal(-1, GameObject.Find("E2").transform.position.y, 3);
+		Assert.Equal(-1, GameObject.Find("A2").transform.position.y, 3);
 	}
 
 	[Fact]

@@ -197,6 +197,11 @@ public class SniperUITests
 		Assert.Equal(LayerMask.NameToLayer("Tutorials"), GameObject.Find("UI Root/TopBar/Fire").layer);
 		Renderer mask = ui.mask.GetComponent<Renderer>();
 		Assert.Equal(0.5f, mask.material.GetFloat("_Alpha"));
+		// a helper's rectangle is cut out of the mask, which still fades
+		ui.mask.maskHelper = Scene.Obj("Helper", null, 2, 3).transform;
+		ui.mask.maskHelper.localScale = new Vector3(4, 2, 1);
+		Host.Frame();
+		Assert.Equal(new Vector4(0, 2, 4, 4), mask.material.GetVector("_Rect"));
 
 		ui.OnTriggerClick();
 		Assert.Equal(-1, StateOver);

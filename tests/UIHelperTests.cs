@@ -57,14 +57,14 @@ public class UIHelperTests
 		Assert.Equal(new Vector3(192, 384, 1), s[3].transform.localScale);
 	}
 
-	static Vector3[] Grid(UIGridMid.Arrangement arrangement, bool sorted)
+	static Vector3[] Grid(UIGridMid.Arrangement arrangement, bool sorted, string inactive = null)
 	{
 		Host.Reset();
 		UIGridMid grid = Add<UIGridMid>();
 		grid.arrangement = arrangement;
 		grid.sorted = sorted;
 		grid.cellWidth = 100;
-		foreach (string n in new[] { "b", "c", "a" }) Scene.Obj(n, grid.transform, 0, 0, 5);
+		foreach (string n in new[] { "b", "c", "a", inactive }.Where(n => n != null)) Scene.Obj(n, grid.transform, 0, 0, 5).SetActive(n != inactive);
 		Host.Frame();
 		return grid.transform.Cast<Transform>().Select(t => t.localPosition).ToArray();
 	}
@@ -76,6 +76,9 @@ public class UIHelperTests
 		Assert.Equal(new[] { new Vector3(-100, 0, 5), new Vector3(0, 0, 5), new Vector3(100, 0, 5) }, Grid(UIGridMid.Arrangement.Horizontal, false));
 		Assert.Equal(new[] { new Vector3(0, 0, 5), new Vector3(100, 0, 5), new Vector3(-100, 0, 5) }, Grid(UIGridMid.Arrangement.Horizontal, true));
 		Assert.Equal(new[] { new Vector3(0, 200, 5), new Vector3(0, 0, 5), new Vector3(0, -200, 5) }, Grid(UIGridMid.Arrangement.Vertical, false));
+		// an inactive child takes no slot and the others stay centred
+		Assert.Equal(new[] { new Vector3(-100, 0, 5), new Vector3(0, 0, 5), new Vector3(100, 0, 5), new Vector3(0, 0, 5) }, Grid(UIGridMid.Arrangement.Horizontal, false, "d"));
+		Assert.Equal(new[] { new Vector3(0, 0, 5), new Vector3(100, 0, 5), new Vector3(-100, 0, 5), new Vector3(0, 0, 5) }, Grid(UIGridMid.Arrangement.Horizontal, true, "0"));
 	}
 
 	[Fact]
@@ -87,8 +90,12 @@ public class UIHelperTests
 		UIScaleToFill fill = Add<UIScaleToFill>();
 		UIScaleToFillBiger biger = Add<UIScaleToFillBiger>();
 		UIScaleToFit fit = Add<UIScaleToFit>();
-		fill.anchor = biger.anchor = fit.anchor = anchor;
 		foreach (Component c in new Component[] { fill, biger, fit }) Scale(c, 2, 1);
+		// without an anchor yet, fill and fit leave the scale as it is
+		Host.Frame();
+		Assert.Equal(new Vector3(2, 1, 1), fill.transform.localScale);
+		Assert.Equal(new Vector3(2, 1, 1), fit.transform.localScale);
+		fill.anchor = biger.anchor = fit.anchor = anchor;
 		Host.Frame();
 		Assert.Equal(new Vector3(20, 10, 1), fill.transform.localScale);
 		Assert.Equal(new Vector3(21, 11, 1), biger.transform.localScale);
