@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>E8-E10: hints and purchases, scene start-up (gameController, GameFunctions), game over and the prison intro.</summary>
+/// <summary>Hints and purchases, scene start-up (gameController, GameFunctions), game over and the prison intro.</summary>
 public class HintsTests
 {
 	/// <summary>The level's GUI object, which Hints asks to show the hint.</summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>E1: the main menu (StartGame), run on the example's menu scene with FingerGestures taps.</summary>
+/// <summary>The main menu (StartGame), run on the example's menu scene with FingerGestures taps.</summary>
 public class MainMenuTests
 {
 	static GameObject Menu(int? savedLevel, System.Action prefs = null)

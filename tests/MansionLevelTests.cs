@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// E2-E5: a mansion or horror level (Pleyer_Menu, GadgetsList, Camera_Move, Hints) on a scene built
+/// A mansion or horror level (Pleyer_Menu, GadgetsList, Camera_Move, Hints) on a scene built
 /// here, touched as FingerGestures reports it: the finger events and OnTap pick through the GUI
 /// camera, OnTapMain through the main camera.
 /// </summary>
@@ -255,7 +255,7 @@ public class MansionLevelTests
 		Assert.Equal(232.79, M.HA.transform.localPosition.y, 2);
 	}
 
-	// ---- the rules the jobs rest on ----
+	// ---- the rules the level rests on ----
 
 	[Fact]
 	public void ASwitchTogglesOnlyOnceItsClipHasEnded()

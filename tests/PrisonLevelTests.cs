@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>E7: the prison level (Pleyer_Menu_Prison, GadgetsList_Prison, Camera_Move_Prison) on a scene built here.</summary>
+/// <summary>The prison level (Pleyer_Menu_Prison, GadgetsList_Prison, Camera_Move_Prison) on a scene built here.</summary>
 public class PrisonLevelTests
 {
 	static Pleyer_Menu_Prison menu;

@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Z4-Z9: the sniper game's top bar, tutorials, sounds, time-freeze effect, clip names and AI triggers.</summary>
+/// <summary>The sniper game's top bar, tutorials, sounds, time-freeze effect, clip names and AI triggers.</summary>
 public class SniperUITests
 {
 	static GameSetting NewPlayer()
@@ -14,7 +14,7 @@ public class SniperUITests
 	}
 
 
-	// ---- Z4: the top bar ----
+	// ---- the top bar ----
 
 	/// <summary>A top bar: its buttons, the experience bar over a frame 200 wide, the loading panel, the setting and hint panels.</summary>
 	static TopBarLogic TopBar(bool isTop = false)
@@ -137,7 +137,7 @@ public class SniperUITests
 		}
 	}
 
-	// ---- Z5: tutorials ----
+	// ---- tutorials ----
 
 	/// <summary>
 	/// A tutorial scene: a top bar whose UI moves to the Tutorials layer, the word panel, the mask, the
@@ -298,7 +298,7 @@ public class SniperUITests
 		Assert.Equal(40f, ui.hpBar.localScale.x);
 	}
 
-	// ---- Z6: music and button sounds ----
+	// ---- music and button sounds ----
 
 	static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 
@@ -350,7 +350,7 @@ public class SniperUITests
 		Assert.Single(source.OneShots);
 	}
 
-	// ---- Z7: the time-freeze effect ----
+	// ---- the time-freeze effect ----
 
 	[Fact]
 	public void TimeFreezeRampsWhileTheZombiesAreSlowedAndRestsAfter()
@@ -370,7 +370,7 @@ public class SniperUITests
 		Assert.Equal("SSIIIIDDDIIIIDDDDSSS", states);
 	}
 
-	// ---- Z8: weapon and camera clip names ----
+	// ---- weapon and camera clip names ----
 
 	static string Names(ObjectAnimName n)
 	{
@@ -393,7 +393,7 @@ public class SniperUITests
 		Assert.Equal("|[000218]RifleSprinting|[000217]PistolSprinting||||||||||||||||", Names(new UnArmedAnimName()));
 	}
 
-	// ---- Z9: AI triggers ----
+	// ---- AI triggers ----
 
 	[Fact]
 	public void TheTimerTriggerFiresOnlyAfterItsDurationAndTheSkeletonAlways()

@@ -4,7 +4,7 @@ using Xunit;
 using static SFSM_Sniper_Zombie;
 
 /// <summary>
-/// Z1-Z3: a story mission started when its scene loads (StoryController), the story's events, and
+/// A story mission started when its scene loads (StoryController), the story's events, and
 /// the mission table (StaticMissionContent) that GameSetting reads.
 /// </summary>
 public class StoryTests
@@ -79,7 +79,7 @@ public class StoryTests
 		return GameObject.Find(name).GetComponent<SFSM_Sniper_Zombie>();
 	}
 
-	// ---- Z1: the story starts on the scene load ----
+	// ---- the story starts on the scene load ----
 
 	[Fact]
 	public void LoadedMissionStartsItsStoryAndAnnouncesNewZombiesOnce()
@@ -134,7 +134,7 @@ public class StoryTests
 		Assert.Equal(new[] { "Walker", "Crawler", "Fat" }, Setting.playerConfiguration.meetZombieTypes);
 	}
 
-	// ---- Z2: the story's events ----
+	// ---- the story's events ----
 
 	[Fact]
 	public void StoryEventsReachTheStoryAndTheUIAndADeathEndsIt()
@@ -208,7 +208,7 @@ public class StoryTests
 		Assert.False(UI.headShotPanel.activeSelf);
 	}
 
-	// ---- Z3: the mission table ----
+	// ---- the mission table ----
 
 	[Fact]
 	public void TheTableIsReadIntoMissionsPastItsHeader()

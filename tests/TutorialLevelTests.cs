@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>E6: the tutorial level (PMenuTutorial, GadgetsListTutorial, Camera_MoveTutorial) on a scene built here.</summary>
+/// <summary>The tutorial level (PMenuTutorial, GadgetsListTutorial, Camera_MoveTutorial) on a scene built here.</summary>
 public class TutorialLevelTests
 {
 	static PMenuTutorial menu;

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>U1-U6: the UI layout, expression, sprite animation, background, long press and spawner helpers.</summary>
+/// <summary>The UI layout, expression, sprite animation, background, long press and spawner helpers.</summary>
 public class UIHelperTests
 {
 	public class Receiver : MonoBehaviour
