@@ -38,23 +38,19 @@ public class GameFunctions : MonoBehaviour
 
 	public string removeLineBreak (string priceItem)
 	{
-		int i = 0;
-		string removeLineBreak_Str = null;
-		int charInt = 0;
-		
-		removeLineBreak_Str = priceItem;
+		string original = priceItem;
 		priceItem = string.Empty;
 		
-		for (i = 0; i < removeLineBreak_Str.Length; i++)
+		for (int i = 0; i < original.Length; i++)
 		{
-			charInt = (int)removeLineBreak_Str[i];
-			if (charInt == 160)
+			// 160 is the no-break space; it becomes a plain space.
+			if (original[i] == 160)
 			{
 				priceItem = priceItem + " ";
 			}
 			else
 			{
-				priceItem = priceItem + removeLineBreak_Str[i];
+				priceItem = priceItem + original[i];
 			}
 		}
 		
@@ -151,19 +147,18 @@ public class GameFunctions : MonoBehaviour
 
 	public void setPriceLabels ()
 	{
-		GameObject go = null;
 		// Either label may be absent in the current scene, and a missing one is skipped.
-		go = GameObject.Find("Panel-Purchase/Button-2Hints/Price/Label-Price");
+		GameObject go = GameObject.Find("Panel-Purchase/Button-2Hints/Price/Label-Price");
 		
 		if (go != null)
 		{
-			(go.GetComponent(typeof(UILabel)) as UILabel).text = removeLineBreak(price2Hints);
+			go.GetComponent<UILabel>().text = removeLineBreak(price2Hints);
 		}
 		
 		go = GameObject.Find("Panel-Purchase/Button-5Hints/Price/Label-Price");
 		if (go != null)
 		{
-			(go.GetComponent(typeof(UILabel)) as UILabel).text = removeLineBreak(price5Hints);
+			go.GetComponent<UILabel>().text = removeLineBreak(price5Hints);
 		}
 	}
 

@@ -43,7 +43,7 @@ public class GameOver : MonoBehaviour
 	public void rateButtonPressed ()
 	{
 		// Throws unless an object named "GameFunctions" with that component is in the scene.
-		Application.OpenURL("market://details?id=" + (GameObject.Find("GameFunctions").GetComponent(typeof(GameFunctions)) as GameFunctions).androidID);
+		Application.OpenURL("market://details?id=" + GameObject.Find("GameFunctions").GetComponent<GameFunctions>().androidID);
 	}
 
 	public void showGameOverScreen ()

@@ -207,7 +207,7 @@ public class Hints : MonoBehaviour
 	public void setFingerGestures (bool enable)
 	{
 		// Null when the scene has no gesture object; then nothing is toggled.
-		if ((fingerGestures) != null)
+		if (fingerGestures != null)
         {
 			fingerGestures.SetActive(enable);
         }
@@ -215,10 +215,8 @@ public class Hints : MonoBehaviour
 
 	public void setLabelText (string objectName, string myText)
 	{
-		UILabel label = null;
 		// Throws if the named object or its UILabel is missing.
-		label = (GameObject.Find(objectName).GetComponent("UILabel") as UILabel);
-		label.text = myText;
+		GameObject.Find(objectName).GetComponent<UILabel>().text = myText;
 	}
 
 	public IEnumerator showHideHelper (bool show)

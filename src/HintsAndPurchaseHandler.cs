@@ -11,7 +11,7 @@ public class HintsAndPurchaseHandler : MonoBehaviour
 	public void doAction (string action)
 	{
 		Debug.Log("Button Action=" + action);
-		if ((GameObject.Find("Hints")) != null)
+		if (GameObject.Find("Hints") != null)
 		{
 			GameObject.Find("Hints").SendMessage(action);
 		}

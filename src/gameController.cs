@@ -11,10 +11,7 @@ public class gameController : MonoBehaviour
 
 	public void changeUIBMessageTarget (string objectName, GameObject target)
 	{
-		UIButtonMessage uib = null;
-		
-		uib = (GameObject.Find(objectName).GetComponent("UIButtonMessage") as UIButtonMessage);
-		uib.target = target;
+		GameObject.Find(objectName).GetComponent<UIButtonMessage>().target = target;
 	}
 
 	public void loadLevel (int lvl)
@@ -31,9 +28,9 @@ public class gameController : MonoBehaviour
 		GameObject tmpObject;
 		// Created only when absent. The name is set because later lookups find these objects by
 		// name.
-		if ((GameObject.Find("UIRoot")) == null)
+		if (GameObject.Find("UIRoot") == null)
 		{
-			tmpObject = (GameObject)(Instantiate(prefab_UIRoot, Vector3.zero, Quaternion.identity));
+			tmpObject = (GameObject)Instantiate(prefab_UIRoot, Vector3.zero, Quaternion.identity);
 			tmpObject.name = "UIRoot";
 		}
 		
@@ -41,9 +38,9 @@ public class gameController : MonoBehaviour
 		// hidden once the scene starts.
 		GameObject.Find("Panel-loading").transform.localPosition = new Vector3(GameObject.Find("Panel-loading").transform.localPosition.x, - 5000f, GameObject.Find("Panel-loading").transform.localPosition.z);
         Debug.Log("Panel-loading hide");
-		if ((GameObject.Find("Hints")) == null)
+		if (GameObject.Find("Hints") == null)
 		{
-			tmpObject = (GameObject)(Instantiate(prefab_Hints, Vector3.zero, Quaternion.identity));
+			tmpObject = (GameObject)Instantiate(prefab_Hints, Vector3.zero, Quaternion.identity);
 			tmpObject.name = "Hints";
 			
 			// Points each button at the new Hints instance. Every named button must exist, or this
