@@ -98,11 +98,10 @@ public class GadgetsList : MonoBehaviour
     {
         Menu.BackButton.gameObject.SetActive(false);
         PauseButton.gameObject.SetActive(false);
-        int Tmp = System.Convert.ToInt32(CodeText[num].text) + 1;
-        if (Tmp == 10)
-            Tmp = 0;
-        string NewText = System.Convert.ToString(Tmp);
-        CodeText[num].text = NewText;
+        int Digit = System.Convert.ToInt32(CodeText[num].text) + 1;
+        if (Digit == 10)
+            Digit = 0;
+        CodeText[num].text = System.Convert.ToString(Digit);
         CodeClickAudio.Play();
         // CodeNumber is compared with the three digits joined, for example "4"+"0"+"7" gives
         // "407", so it must hold exactly three single digits.
@@ -213,9 +212,9 @@ public class GadgetsList : MonoBehaviour
             // further from view than plain event objects.
             if (Gadget[ID].Event_Gadget.tag == "Code")
             {
-                Vector3 Pos = Gadget[ID].Event_Gadget.position;
-                Pos.y = Pos.y + 100;
-                Gadget[ID].Event_Gadget.position = Pos;
+                pos = Gadget[ID].Event_Gadget.position;
+                pos.y = pos.y + 100;
+                Gadget[ID].Event_Gadget.position = pos;
                
             }
         }
@@ -501,24 +500,24 @@ public class GadgetsList : MonoBehaviour
     /// </summary>
     public void SwitchEventPos()
     {
-        int N = Menu.SwitchNumber;
-        if (!Switches[N].SwitchOnOF)
+        int SwitchID = Menu.SwitchNumber;
+        if (!Switches[SwitchID].SwitchOnOF)
         {
-            Vector3 pos = Switches[N].SwitchAfterEvent.position;
+            Vector3 pos = Switches[SwitchID].SwitchAfterEvent.position;
             pos.y = pos.y - 100;
-            Switches[N].SwitchAfterEvent.position = pos;
-            pos = Switches[N].SwitchEvent.position;
+            Switches[SwitchID].SwitchAfterEvent.position = pos;
+            pos = Switches[SwitchID].SwitchEvent.position;
             pos.y = pos.y + 100;
-            Switches[N].SwitchEvent.position = pos;
+            Switches[SwitchID].SwitchEvent.position = pos;
         }
         else
         {
-            Vector3 pos = Switches[N].SwitchAfterEvent.position;
+            Vector3 pos = Switches[SwitchID].SwitchAfterEvent.position;
             pos.y = pos.y + 100;
-            Switches[N].SwitchAfterEvent.position = pos;
-            pos = Switches[N].SwitchEvent.position;
+            Switches[SwitchID].SwitchAfterEvent.position = pos;
+            pos = Switches[SwitchID].SwitchEvent.position;
             pos.y = pos.y - 100;
-            Switches[N].SwitchEvent.position = pos;
+            Switches[SwitchID].SwitchEvent.position = pos;
         }
     }
 

@@ -43,19 +43,17 @@ public class GadgetsListTutorial : MonoBehaviour
     /// </summary>
     public void Coding(int num)
     {
-        int Tmp = System.Convert.ToInt32(CodeText[num].text) + 1;
-        if (Tmp == 10)
-            Tmp = 0;
+        int Digit = System.Convert.ToInt32(CodeText[num].text) + 1;
+        if (Digit == 10)
+            Digit = 0;
 
 
-        string NewText = System.Convert.ToString(Tmp);
+        CodeText[num].text = System.Convert.ToString(Digit);
 
-        CodeText[num].text = NewText;
-
-        string N = CodeText[0].text + CodeText[1].text + CodeText[2].text;
+        string EnteredCode = CodeText[0].text + CodeText[1].text + CodeText[2].text;
 
         CodeClickAudio.Play();
-        print("str=" + N);
+        print("str=" + EnteredCode);
         if (CodeNumber == CodeText[0].text + CodeText[1].text + CodeText[2].text)
         {
             Vector3 PlanePos = CodePlane.position;
@@ -146,9 +144,9 @@ public class GadgetsListTutorial : MonoBehaviour
             Gadget[ID].Event_Gadget.position = pos;
             if (Gadget[ID].Event_Gadget.tag == "Code")
             {
-                Vector3 Pos = Gadget[ID].Event_Gadget.position;
-                Pos.y = Pos.y + 100;
-                Gadget[ID].Event_Gadget.position = Pos;
+                pos = Gadget[ID].Event_Gadget.position;
+                pos.y = pos.y + 100;
+                Gadget[ID].Event_Gadget.position = pos;
                
             }
         }
@@ -179,8 +177,7 @@ public class GadgetsListTutorial : MonoBehaviour
             // Raises stored progress to 2 without lowering a higher value.
             if (PlayerPrefs.GetInt("Level")<2)
             {
-                int MyLevel= 2;
-                PlayerPrefs.SetInt("Level", MyLevel);
+                PlayerPrefs.SetInt("Level", 2);
             }
 			
 			// Flashes the green reader every 0.5 s. It is never cancelled here and stops only when

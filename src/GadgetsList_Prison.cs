@@ -58,10 +58,9 @@ public class GadgetsList_Prison : MonoBehaviour
     public GameObject  CongratulationScreen;
     void Start() 
     {
-        int SwitchArrayCount=Switches.Length;
         // One saved flag per switch. ReadPlayerPrefs indexes this array by switch, so it must be
         // sized before any restore runs.
-        PlayerPrefsSwitches =new int[SwitchArrayCount];
+        PlayerPrefsSwitches =new int[Switches.Length];
         EndCameraRotation.eulerAngles= EndAngle;
        
        
@@ -314,19 +313,19 @@ public class GadgetsList_Prison : MonoBehaviour
     /// Writes the state of one switch into the saved digit string, creating an all-'0' string of
     /// switch-array length first if none exists.
     /// </summary>
-    void SetSwitchPrefs(int ID, bool B)
+    void SetSwitchPrefs(int ID, bool On)
     {
         if (!PlayerPrefs.HasKey("Switches"))
            {
-               string StringOf0="";
+               string AllOff="";
                for (int counter = 0; counter < Switches.Length; counter++)
                   {
-                    StringOf0+="0";
+                    AllOff+="0";
                     }
-                PlayerPrefs.SetString("Switches", StringOf0);
+                PlayerPrefs.SetString("Switches", AllOff);
            }
         char[] Char_array=PlayerPrefs.GetString("Switches").ToCharArray();
-        if (B==true)
+        if (On==true)
            {
             Char_array[ID]='1';
            }
@@ -334,13 +333,13 @@ public class GadgetsList_Prison : MonoBehaviour
            {
                Char_array[ID]='0';
            }
-        string Switches_OnofOf="";
+        string SwitchesString="";
         for (int counter = 0; counter < Char_array.Length; counter++)
            {
-               Switches_OnofOf+=Char_array[counter].ToString();
+               SwitchesString+=Char_array[counter].ToString();
            }
        
-        PlayerPrefs.SetString("Switches",Switches_OnofOf);
+        PlayerPrefs.SetString("Switches",SwitchesString);
     }
     /// <summary>
     /// Toggles a switch. A press made while the clip is still playing is ignored, and the save is
@@ -530,9 +529,9 @@ public class GadgetsList_Prison : MonoBehaviour
                   // y.
                   if (Gadget[ID].Event_Gadget.tag=="Code")
                      {
-                      Vector3 pos1 = Gadget[ID].Event_Gadget.position;
-                      pos1.y -= 100f;
-                      Gadget[ID].Event_Gadget.position = pos1;
+                      pos = Gadget[ID].Event_Gadget.position;
+                      pos.y -= 100f;
+                      Gadget[ID].Event_Gadget.position = pos;
                          }
              }
         else 
@@ -632,10 +631,10 @@ public class GadgetsList_Prison : MonoBehaviour
     
     public void CutDuvet(Transform TR)
        {
-            Transform PillowDuvet3=(Transform)Instantiate(DuvetPrefab,Vector3.zero, Quaternion.identity);
+            Transform Duvet=(Transform)Instantiate(DuvetPrefab,Vector3.zero, Quaternion.identity);
             PillowCutAudio.Play();
-             PillowDuvet3.position=TR.position;
-             PillowDuvet3.rotation=TR.rotation;
+             Duvet.position=TR.position;
+             Duvet.rotation=TR.rotation;
              Destroy(TR.gameObject);
          }
 
@@ -643,11 +642,11 @@ public class GadgetsList_Prison : MonoBehaviour
       {
         // The prefab is parented to the cut pillow, and the original renderer is hidden instead of
         // destroyed.
-        Transform PillowDuvet2=(Transform)Instantiate(PilowPrefab,Vector3.zero, Quaternion.identity);
+        Transform Pillow=(Transform)Instantiate(PilowPrefab,Vector3.zero, Quaternion.identity);
          PillowCutAudio.Play();
-         PillowDuvet2.parent=TR;
-          PillowDuvet2.position=TR.position;
-          PillowDuvet2.localRotation=TR.parent.rotation;
+         Pillow.parent=TR;
+          Pillow.position=TR.position;
+          Pillow.localRotation=TR.parent.rotation;
         TR.renderer.enabled = false;
        }
 
@@ -655,19 +654,18 @@ public class GadgetsList_Prison : MonoBehaviour
     public void CodeBarsCoding(int ID)
     {
         print("NUM" + ID);
-        int TextAsNyumber;
-        int.TryParse(CodeBarText[ID].text, out TextAsNyumber);
+        int Digit;
+        int.TryParse(CodeBarText[ID].text, out Digit);
 
         // Each tap moves the digit forward and wraps 9 to 0. Non-numeric text parses as 0 and
         // becomes 1.
-        TextAsNyumber++;
-        if (TextAsNyumber>9)
+        Digit++;
+        if (Digit>9)
         {
-            TextAsNyumber=0;
+            Digit=0;
         }
 
-        string TextString=TextAsNyumber.ToString();
-        CodeBarText[ID].text=TextString;
+        CodeBarText[ID].text=Digit.ToString();
         // The bars open only on 5-7-2-9-1. The result is saved so ReadPlayerPrefs can restore it.
         if (CodeBarText[0].text=="5"&&CodeBarText[1].text=="7"&&CodeBarText[2].text=="2"&&CodeBarText[3].text=="9"&&CodeBarText[4].text=="1")
         {

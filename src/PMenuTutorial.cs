@@ -82,7 +82,7 @@ public class PMenuTutorial : MonoBehaviour
         // An interstitial ad is requested every time the game is paused.
         CytarenSdk.Instance.ShowInterstitial();
        }
-    private CytarenSdk sochosdk2;
+    private CytarenSdk cytarenSdk;
     void OnTap(TapGesture gesture)
     {
         // While paused, only the pause-menu buttons react. Otherwise gameplay buttons and code

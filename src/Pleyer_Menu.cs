@@ -55,7 +55,7 @@ public class Pleyer_Menu : MonoBehaviour {
 	private bool levA4;
 	private bool LevA5;
 	private bool AnimPlaying;
-	private SochoSdk sochosdk3;
+	private SochoSdk sochoSdk;
 	void LoadLevel(){
 		
 		Application.LoadLevel (LevelName);	
@@ -545,7 +545,7 @@ public class Pleyer_Menu : MonoBehaviour {
 			if(Gadget_Number < GList.Gadget.Length -1){
 				theElsePos = GList.Gadget[Gadget_Number + 1].Gadget.position; 
 			}else {
-				theElsePos = new Vector3 (0f,0f,0f);
+				theElsePos = Vector3.zero;
 			}
 			if(lev05){
 					if(Gadget_Number == 0 || Gadget_Number == 1){

@@ -747,7 +747,7 @@ public class Pleyer_Menu_Prison : MonoBehaviour {
 	{	
         if (gesture.Selection != null)
         {
-			string GadgetType = gesture.Selection.tag;
+			string SelectionTag = gesture.Selection.tag;
 				
 				if(SetPause == false)
 				{
@@ -761,14 +761,14 @@ public class Pleyer_Menu_Prison : MonoBehaviour {
 						GUIStringOn = false;
 					}
 				
-					if(GadgetType == "CodeBars")
+					if(SelectionTag == "CodeBars")
 					{	
 				
 						// Every object tagged "CodeBars" needs a name entry in BarList or this
 						// lookup throws.
 						GList.CodeBarsCoding(BarList[gesture.Selection.name]);
 					}
-					else if(GadgetType == "Switch" || GadgetType == "Pillow")
+					else if(SelectionTag == "Switch" || SelectionTag == "Pillow")
 					{			
 						if(SwitchesList.ContainsKey(gesture.Selection.name))
 						{
@@ -790,7 +790,7 @@ public class Pleyer_Menu_Prison : MonoBehaviour {
 						}
 					}
 					
-					if(GUIPressed == false && GadgetType == "Scale" && Scaling == false && SetPause == false && GUIPressed == false)
+					if(GUIPressed == false && SelectionTag == "Scale" && Scaling == false && SetPause == false && GUIPressed == false)
 					{
 						Cam.ScalingCamera = true;
 						Cam.ScalePlane = gesture.Selection.transform;
@@ -830,7 +830,7 @@ public class Pleyer_Menu_Prison : MonoBehaviour {
 									}
 								}
 							
-							if(GadgetType != "Code" && AnimPlaying == false)
+							if(SelectionTag != "Code" && AnimPlaying == false)
 							{ 
 								 	
 							
@@ -847,7 +847,7 @@ public class Pleyer_Menu_Prison : MonoBehaviour {
 					
 					if(Scaling == false && Coding == false && Showing == false && GUIPressed == false)
 					{
-						if(GadgetType == "CameraChangePosition")
+						if(SelectionTag == "CameraChangePosition")
 						{
 						currentarownumber = arownumber;
 						
@@ -903,7 +903,7 @@ public class Pleyer_Menu_Prison : MonoBehaviour {
 	Map.SetActive(true);
 	
 	// Only the camera's yaw is copied onto the map arrow, so pitch and roll are left out.
-	Vector3 MapRotation = new Vector3(0,0,0);
+	Vector3 MapRotation = Vector3.zero;
 	
 	Vector3 MapPosition;
 	Quaternion PlayerRotation;

@@ -57,7 +57,7 @@ public class StartGame : MonoBehaviour{
 	/// </summary>
 	System.Collections.Generic.Dictionary<string, int> LevList = new System.Collections.Generic.Dictionary<string, int>();
 	
-	CytarenSdk sochosdk1;
+	CytarenSdk cytarenSdk;
 
 	/// <summary>
 	/// Builds levID buttons, five per row. Colums and Rows must be 0 on entry; they are reset at

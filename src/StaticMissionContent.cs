@@ -138,7 +138,6 @@ public class StaticMissionContent
 			
 			// Starting at 1 skips the header row.
 			for (int i=1; i<lineArray.Length; i++) {
-				string content = lineArray [i];
 				string[] contentArray = lineArray [i].Split ('\t');
 				
 				// Only 10 columns are checked but 15 are read, so a row with 10 to 14 columns
@@ -147,27 +146,27 @@ public class StaticMissionContent
 					Mission m = new Mission (gameSetting);
 					
 					// Column order is fixed: the reads below must match the table layout exactly.
-					var val = 0;
-					m.scen = contentArray [val++];
-					m.story = contentArray [val++];
-					m.difficulty = int.Parse (contentArray [val++]); 
-					m.missionName = contentArray [val++];
-					m.missionDescription = contentArray [val++];
-					m.type = contentArray [val++];
-					m.recommendWeapon = contentArray [val++];
-					m.scenShortcut = contentArray [val++];
+					var column = 0;
+					m.scen = contentArray [column++];
+					m.story = contentArray [column++];
+					m.difficulty = int.Parse (contentArray [column++]); 
+					m.missionName = contentArray [column++];
+					m.missionDescription = contentArray [column++];
+					m.type = contentArray [column++];
+					m.recommendWeapon = contentArray [column++];
+					m.scenShortcut = contentArray [column++];
 					
-					m.attack_Rate = double.Parse (contentArray [val++]); 
-					m.hp_rate = double.Parse (contentArray [val++]); 
-					m.zombieCashRate = double.Parse (contentArray [val++]);
+					m.attack_Rate = double.Parse (contentArray [column++]); 
+					m.hp_rate = double.Parse (contentArray [column++]); 
+					m.zombieCashRate = double.Parse (contentArray [column++]);
 					
 					// Goes through the property setters, so the table values are kept and still
 					// returned below the mission threshold.
-					m.cash = int.Parse (contentArray [val++]); 
-					m.gold = int.Parse (contentArray [val++]);
-					m.reward_item_id = contentArray [val++];
-					m.reward_item_num = int.Parse (contentArray [val++]); 
-					m.exp = int.Parse (contentArray [val++]);
+					m.cash = int.Parse (contentArray [column++]); 
+					m.gold = int.Parse (contentArray [column++]);
+					m.reward_item_id = contentArray [column++];
+					m.reward_item_num = int.Parse (contentArray [column++]); 
+					m.exp = int.Parse (contentArray [column++]);
 					
 					list.Add (m);
 				}

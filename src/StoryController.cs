@@ -256,13 +256,13 @@ public class StoryController : MonoBehaviour ,IStoryController
 				int count = 0;
 				// The saved list is the union of old and current types, with duplicates removed
 				// through the dictionary keys.
-				string[] unit = new string[data.Count];
+				string[] union = new string[data.Count];
 				
 				foreach (string key in data.Keys) {
-						unit [count++] = key;				
+						union [count++] = key;				
 				}
 				
-				GameSetting.GetInstance ().playerConfiguration.meetZombieTypes = unit;
+				GameSetting.GetInstance ().playerConfiguration.meetZombieTypes = union;
 				GameSetting.GetInstance ().save (); 
 
 				if (newZombies.Count > 0) {

@@ -12,13 +12,13 @@ public class TestCollider : MonoBehaviour {
 	/// </summary>
 	IEnumerator generateG1() {
 		while (true) {
-			GameObject x = Instantiate(g1) as GameObject;
+			GameObject copy = Instantiate(g1) as GameObject;
 
-			x.transform.parent = this.gameObject.transform;
+			copy.transform.parent = this.gameObject.transform;
 
-			x.transform.localPosition = Vector3.zero;
+			copy.transform.localPosition = Vector3.zero;
 
-			x.transform.localRotation = Random.rotation;
+			copy.transform.localRotation = Random.rotation;
 
 			count++;
 

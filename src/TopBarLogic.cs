@@ -87,8 +87,7 @@ public class TopBarLogic : MonoBehaviour
 
 		private void FreeGoldListener ()
 		{
-				Resource res;
-				res = default(Resource);
+				Resource res = default(Resource);
 				// default(Resource) leaves every other field zero, so only 100 cash and 5 gold are
 				// granted.
 				res.cash = 100;
@@ -133,7 +132,7 @@ public class TopBarLogic : MonoBehaviour
 			
 				GameObject panel = Instantiate (panelSetting) as GameObject;
 				panel.transform.parent = transform;
-				panel.transform.localScale = new Vector3 (1f, 1f, 1f);
+				panel.transform.localScale = Vector3.one;
 				// Z of -160 puts the panel in front of the bar; the same offset is used for the
 				// hint panel.
 				panel.transform.localPosition = new Vector3 (0, 0, -160);
@@ -146,7 +145,7 @@ public class TopBarLogic : MonoBehaviour
 			
 				GameObject panel = GameObject.Instantiate (panelHint) as GameObject;
 				panel.transform.parent = this.transform;
-				panel.transform.localScale = new Vector3 (1f, 1f, 1f);
+				panel.transform.localScale = Vector3.one;
 				panel.transform.localPosition = new Vector3 (0, 0, -160);
 			
 			

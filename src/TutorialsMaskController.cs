@@ -46,14 +46,12 @@ public class TutorialsMaskController : MonoBehaviour
 						acc = 0;
 				}
 				
-				float wFix = 0;
-				
 				// While the helper is active, its rectangle (corners x1, y1, x2, y2) is cut out of the
 				// mask, which is shown at the current alpha.
 				if (maskHelper != null && GetComponent<Renderer> () != null && maskHelper.gameObject.activeSelf) {
-						Vector3 v11 = maskHelper.localPosition - new Vector3 (maskHelper.localScale.x, maskHelper.localScale.y, 0) / 2f;
-						Vector3 v22 = maskHelper.localPosition + new Vector3 (maskHelper.localScale.x, maskHelper.localScale.y, 0) / 2f;
-						GetComponent<Renderer> ().material.SetVector ("_Rect", new Vector4 (v11.x, v11.y, v22.x, v22.y));
+						Vector3 lowerLeft = maskHelper.localPosition - new Vector3 (maskHelper.localScale.x, maskHelper.localScale.y, 0) / 2f;
+						Vector3 upperRight = maskHelper.localPosition + new Vector3 (maskHelper.localScale.x, maskHelper.localScale.y, 0) / 2f;
+						GetComponent<Renderer> ().material.SetVector ("_Rect", new Vector4 (lowerLeft.x, lowerLeft.y, upperRight.x, upperRight.y));
 						GetComponent<Renderer> ().material.SetFloat ("_Alpha", alpha);
 						
 				} else {

@@ -85,17 +85,8 @@ public class UICalcExpression : MonoBehaviour {
 
 		if(positionExpressionStack!=null){
 
-			var tx =CalcExpression.Calc(positionExpressionStack, delegate(string arg) {
-				return GetValue(arg);
-			});
-			Vector3 pos =new Vector3(0,0,0);
-			pos.x=tx;
-			Vector3 newPos =pos;
-			newPos.y=transform.position.y;
-			newPos.z=transform.position.z;
-			
-			
-			transform.position=newPos;
+			float tx = CalcExpression.Calc(positionExpressionStack, GetValue);
+			transform.position = new Vector3(tx, transform.position.y, transform.position.z);
 		}
 
 
@@ -103,20 +94,14 @@ public class UICalcExpression : MonoBehaviour {
 		// Width and height expressions change only local X and Y scale. Z scale is kept.
 		if(widthExpressionStack!=null){
 
-			var tx = CalcExpression.Calc(widthExpressionStack,delegate(string g) {
-				return GetValue(g);
-
-			});
+			float tw = CalcExpression.Calc(widthExpressionStack, GetValue);
 			Vector3 scale = transform.localScale;
-			scale.x=tx;
+			scale.x=tw;
 			transform.localScale=scale;
 		}			
 		
 		if(heightExpressionStack!=null){
-			var th = CalcExpression.Calc(heightExpressionStack, delegate(string arg) {
-				return GetValue(arg);
-				
-			});
+			float th = CalcExpression.Calc(heightExpressionStack, GetValue);
 			Vector3 scale =transform.localScale;
 			scale.y=th;
 			transform.localScale=scale;

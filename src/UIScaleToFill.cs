@@ -21,20 +21,20 @@ public class UIScaleToFill : MonoBehaviour {
 		{
 			return;
 		}
-		float ws=transform.localScale.x/transform.localScale.y;
-		Vector3 kk=transform.localScale;
+		float aspect=transform.localScale.x/transform.localScale.y;
+		Vector3 scale=transform.localScale;
 		// Cover fit that keeps the aspect ratio. Own 2x1 in anchor 10x10 gives ratios 5 and 10, so
 		// the result is 20x10. Without an anchor, the scale is left as it is.
 		if(w/transform.localScale.x>h/transform.localScale.y)
 		{
-			kk.x=w;
-			kk.y=w/ws;
+			scale.x=w;
+			scale.y=w/aspect;
 		}
 		else
 		{
-			kk.x=h*ws;
-			kk.y=h;
+			scale.x=h*aspect;
+			scale.y=h;
 		}
-		transform.localScale = kk;
+		transform.localScale = scale;
 	}
 }

@@ -4,10 +4,10 @@ using UnityEngine;
 public class UIScaleToFillBiger : MonoBehaviour {
 	public Transform anchor;
 	// The object's own aspect from its start; its scale is enlarged by 1 on each axis every frame.
-	float ws;
+	float aspect;
 	// Use this for initialization
 	void Start () {
-		ws=transform.localScale.x/transform.localScale.y;
+		aspect=transform.localScale.x/transform.localScale.y;
 	}
 	
 	// Update is called once per frame
@@ -19,18 +19,18 @@ public class UIScaleToFillBiger : MonoBehaviour {
 			w=anchor.localScale.x;
 			h=anchor.localScale.y;
 		}
-		Vector3 kk=transform.localScale;
+		Vector3 scale=transform.localScale;
 		// Same cover fit as UIScaleToFill, plus 1 on each axis. 2x1 in 10x10 gives 21x11.
-		if(w/h>ws)
+		if(w/h>aspect)
 		{
-			kk.x=w+1;
-			kk.y=w/ws+1;
+			scale.x=w+1;
+			scale.y=w/aspect+1;
 		}
 		else
 		{
-			kk.x=h*ws+1;
-			kk.y=h+1;
+			scale.x=h*aspect+1;
+			scale.y=h+1;
 		}
-		transform.localScale = kk;
+		transform.localScale = scale;
 	}
 }

@@ -21,20 +21,20 @@ public class UIScaleToFit : MonoBehaviour {
 		{
 			return;
 		}
-		float ws=transform.localScale.x/transform.localScale.y;
-		Vector3 kk=transform.localScale;
+		float aspect=transform.localScale.x/transform.localScale.y;
+		Vector3 scale=transform.localScale;
 		// Fit choice keeping the aspect ratio. Own 2x1 in anchor 10x10 takes the smaller ratio,
 		// giving 10x5.
 		if(w/transform.localScale.x>h/transform.localScale.y)
 		{
-			kk.x=h*ws;
-			kk.y=h;
+			scale.x=h*aspect;
+			scale.y=h;
 		}
 		else
 		{
-			kk.x=w;
-			kk.y=w/ws;
+			scale.x=w;
+			scale.y=w/aspect;
 		}
-		transform.localScale = kk;
+		transform.localScale = scale;
 	}
 }

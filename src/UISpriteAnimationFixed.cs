@@ -45,12 +45,12 @@ public class UISpriteAnimationFixed : MonoBehaviour
 	/// <summary>
 	/// Shorter names sort first, so "run9" precedes "run10".
 	/// </summary>
-	private int namePrefixComparer(string a1,string a2){
-		if(a1.Length>a2.Length)
+	private int namePrefixComparer(string a,string b){
+		if(a.Length>b.Length)
 			return 1;
-		if(a1.Length<a2.Length)
+		if(a.Length<b.Length)
 			return -1;
-		return a1.CompareTo(a2);
+		return a.CompareTo(b);
 		
 	}
 	
