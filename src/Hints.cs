@@ -162,7 +162,7 @@ public class Hints : MonoBehaviour
 		GameObject panelObject = GameObject.Find("Panel-loading");
 		panelObject.transform.localPosition = new Vector3(panelObject.transform.localPosition.x, 0, panelObject.transform.localPosition.z);
 		// Shows the loading panel at y = 0, then slides it to y = -1000 over 2 seconds.
-		iTween.MoveTo(panelObject, new Boo.Lang.Hash { { "y", (-1000) }, { "time", 2f }, { "islocal", true }, { "easetype", "easeoutcubic" } });
+		iTween.MoveTo(panelObject, new Boo.Lang.Hash { { "y", -1000 }, { "time", 2f }, { "islocal", true }, { "easetype", "easeoutcubic" } });
 		
         yield return null;
 	}
@@ -289,7 +289,7 @@ public class Hints : MonoBehaviour
     {
         GameObject panelObject = GameObject.Find("Panel-loading");
         panelObject.transform.localPosition = new Vector3(panelObject.transform.localPosition.x, 0, panelObject.transform.localPosition.z);
-        iTween.MoveTo(panelObject, new Boo.Lang.Hash { { "y", (-1000) }, { "time", 2f }, { "islocal", true }, { "easetype", "easeoutcubic" } });
+        iTween.MoveTo(panelObject, new Boo.Lang.Hash { { "y", -1000 }, { "time", 2f }, { "islocal", true }, { "easetype", "easeoutcubic" } });
         yield return null;
     }
 }
