@@ -43,10 +43,13 @@ public class UIGridMid : MonoBehaviour
 			float x;
 			float y;
 			// With hideInactive, inactive children get no slot and do not count for the centring.
-			int count = 0;
+			List<Transform> list = new List<Transform>();
+
 			for (int i = 0; i < myTrans.childCount; ++i)
 			{
-				if (!hideInactive || myTrans.GetChild(i).gameObject.activeSelf) ++count;
+				Transform t = myTrans.GetChild(i);
+
+				if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
 			}
 
 			
@@ -54,7 +57,7 @@ public class UIGridMid : MonoBehaviour
 			{
 				// The start value centres the line. With 4 children, x runs -1.5, -0.5, 0.5, 1.5
 				// times cellWidth.
-				x = -(count - 1f) / 2f;
+				x = -(list.Count - 1f) / 2f;
 				y = 0;
 			}
 			
@@ -62,7 +65,7 @@ public class UIGridMid : MonoBehaviour
 			{
 				// In vertical mode the index x runs down the column by cellHeight, so the same
 				// centring value starts it and the X offset y is 0.
-				x = -(count - 1f) / 2f;
+				x = -(list.Count - 1f) / 2f;
 				y = 0;
 				
 			}
@@ -72,14 +75,6 @@ public class UIGridMid : MonoBehaviour
 			
 			if (sorted)
 			{
-				List<Transform> list = new List<Transform>();
-
-				for (int i = 0; i < myTrans.childCount; ++i)
-				{
-					Transform t = myTrans.GetChild(i);
-
-					if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
-				}
 				// Name order is string order, so "Item10" sorts before "Item2".
 				list.Sort(SortByName);
 
@@ -101,10 +96,9 @@ public class UIGridMid : MonoBehaviour
 			}
 			else
 			{
-				for (int i = 0; i < myTrans.childCount; ++i)
+				for (int i = 0; i < list.Count; ++i)
 				{
-					Transform t = myTrans.GetChild(i);
-					if (hideInactive && !t.gameObject.activeSelf) continue;
+					Transform t = list[i];
 						float z = t.localPosition.z;
 						
 						
